@@ -1,0 +1,33 @@
+using System;
+
+namespace SSDUUtil
+{
+    /// <summary>
+    /// Осреднения на всех группах датчиков, на все группы каналов
+    /// </summary>
+    public class MSrezForAll
+    {
+        /// <summary>
+        /// Время осреднения
+        /// </summary>
+        public DateTime srezTime;
+        /// <summary>
+        /// Тип осреднения 0 - 1 , 1-минутки, 2-часовки
+        /// </summary>
+        public int srezType;
+        /// <summary>
+        /// Осреднения на все группы датчиков
+        /// </summary>
+        public MGrEpSrez[] grEpList;
+
+        /// <summary>
+        /// srezTime defaults to DateTime.MinValue until set.
+        /// </summary>
+        public MSrezForAll()
+        {
+            // Type 0 means the first averaging kind in the list above.
+            srezType = 0;
+            srezTime = new DateTime();
+        }
+    }
+}
