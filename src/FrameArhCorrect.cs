@@ -27,6 +27,7 @@ namespace SSDUUtil
 		private DataGridViewTextBoxColumn Column12;
 		private DataGridViewTextBoxColumn Column13;
 		private DataGridView lvArh;
+		public DSelectedIndexChange SelectedIndexChange;
 
 		public FrameArhCorrect()
 		{

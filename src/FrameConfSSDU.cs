@@ -23,7 +23,7 @@ namespace SSDUUtil
         private FrameCfgPort frameCfgPort;
         private FrameModM10 frameModM10;
         private System.Windows.Forms.TabPage tabPage2;
-        private FrameArh frameArh;
+        private FrameArhCorrect frameArh;
         private System.Windows.Forms.TabPage tabPage1;
         private FrameCalendar frameCalendar;
         private System.Windows.Forms.TabPage tabPage3;
@@ -61,7 +61,7 @@ namespace SSDUUtil
             this.tabPage8 = new System.Windows.Forms.TabPage();
             this.frameModM10 = new SSDUUtil.FrameModM10();
             this.tabPage2 = new System.Windows.Forms.TabPage();
-            this.frameArh = new SSDUUtil.FrameArh();
+            this.frameArh = new SSDUUtil.FrameArhCorrect();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.frameCalendar = new SSDUUtil.FrameCalendar();
             this.tabPage3 = new System.Windows.Forms.TabPage();

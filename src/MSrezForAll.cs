@@ -3,6 +3,15 @@ using System;
 namespace SSDUUtil
 {
     /// <summary>
+    /// Тип совмещенного максимума
+    /// </summary>
+    public enum typE
+    {
+        SovmNone,
+        SovmLow,
+        SovmHigh,
+    }
+    /// <summary>
     /// Осреднения на всех группах датчиков, на все группы каналов
     /// </summary>
     public class MSrezForAll
@@ -14,7 +23,7 @@ namespace SSDUUtil
         /// <summary>
         /// Тип осреднения 0 - 1 , 1-минутки, 2-часовки
         /// </summary>
-        public int srezType;
+        public typE srezType;
         /// <summary>
         /// Осреднения на все группы датчиков
         /// </summary>

@@ -1,0 +1,6 @@
+namespace SSDUUtil
+{
+    public class FrameCfgSSDU : BazeFrame
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SSDUUtil
+{
+    public class FrameTask : BazeFrame
+    {
+    }
+}

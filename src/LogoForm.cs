@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace SSDUUtil
+{
+    /// <summary>
+    /// Заставка программы
+    /// </summary>
+    public class LogoForm : Form
+    {
+    }
+}
