@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -14,29 +13,26 @@ namespace SSDUUtil.Tests
         {
             int shown = 0;
             bool mainSeen = false;
-            Timer timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
+            using (new Ui(f =>
             {
-                Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
-                mainSeen |= forms.Any(f => f is MainForm);
-                DlgReg dlg = forms.OfType<DlgReg>().FirstOrDefault(f => f.Tag == null);
-                if (dlg == null) return;
-                dlg.Tag = ++shown;
+                mainSeen |= f is MainForm;
+                if (!(f is DlgReg)) return;
+                f.Tag = ++shown;
                 if (shown == 1)
                 {
                     // неверный код и OK: диалог появляется снова
-                    dlg.Controls["tbCode"].Text = Convert.ToBase64String(new byte[132]);
-                    ((Button)dlg.Controls["btnOK"]).PerformClick();
+                    Ui.Find(f, "tbCode").Text = Convert.ToBase64String(new byte[132]);
+                    ((Button)Ui.Find(f, "btnOK")).PerformClick();
                 }
                 else
                 {
-                    dlg.DialogResult = DialogResult.Cancel;
+                    f.DialogResult = DialogResult.Cancel;
                 }
-            };
-            timer.Start();
-            typeof(MainForm).Assembly.GetType("SSDUUtil.Program")
-                .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            timer.Stop();
+            }))
+            {
+                typeof(MainForm).Assembly.GetType("SSDUUtil.Program")
+                    .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            }
 
             Assert.Equal(2, shown);
             Assert.False(mainSeen);

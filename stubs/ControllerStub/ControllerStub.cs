@@ -1,0 +1,273 @@
+// A stand-in for the ССДУ-02 metering controller, not the real device. It answers the utility's
+// driver over TCP on 127.0.0.1 as ../shared/PROTOCOL.md describes, building every reply from the
+// state it keeps in memory.
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace SSDUUtil.Stubs
+{
+    public class ControllerStub
+    {
+        /// <summary>Node table slots 0..255; slot 0 is the controller itself.</summary>
+        private const int NodeCount = 256;
+        /// <summary>Serial number of the controller (node 0's SERIAL_NUM).</summary>
+        public const string ControllerSerial = "0201000001";
+
+        private readonly object sync = new object();
+        private readonly MNodeCfgGS[] nodes = new MNodeCfgGS[NodeCount];
+        private readonly byte[] adminPass = Encoding.ASCII.GetBytes("00000000");
+        private readonly byte[] comercPass = Encoding.ASCII.GetBytes("00000000");
+        private byte rej; // 1 = configuration mode, 0 = normal
+        private TcpListener listener;
+        private readonly List<TcpClient> clients = new List<TcpClient>();
+
+        public ControllerStub()
+        {
+            for (int i = 0; i < NodeCount; i++) nodes[i] = Blank();
+            SetNode(0, 1, 0, ControllerSerial).soft_ver = 0x0303;
+            SetNode(1, 2, 11, "1010000011"); // CC101
+            SetNode(2, 3, 12, "3010000012"); // CC301
+            SetNode(3, 4, 13, "1040000013"); // CC101P
+        }
+
+        private MNodeCfgGS SetNode(int n, byte type, ushort netAdr, string serial)
+        {
+            MNodeCfgGS node = nodes[n];
+            node.node_type = type;
+            node.net_adr = netAdr;
+            node.serial_num = Encoding.ASCII.GetBytes(serial);
+            return node;
+        }
+
+        /// <summary>An empty slot: every field zero, dates included.</summary>
+        private static MNodeCfgGS Blank()
+        {
+            MNodeCfgGS node = new MNodeCfgGS();
+            node.produce_date = new MDateTime(0, 0, 0, 0, 0, 0);
+            node.check_date = new MDateTime(0, 0, 0, 0, 0, 0);
+            return node;
+        }
+
+        /// <summary>
+        /// Listens on 127.0.0.1:port (0 picks a free port) and returns the port in use. Each client
+        /// is served on a background thread until it closes the connection.
+        /// </summary>
+        public int Start(int port)
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, port);
+            l.Start();
+            listener = l;
+            new Thread(() => AcceptLoop(l)) { IsBackground = true }.Start();
+            return ((IPEndPoint)l.LocalEndpoint).Port;
+        }
+
+        /// <summary>Stops listening and closes the open connections.</summary>
+        public void Stop()
+        {
+            listener?.Stop();
+            lock (clients)
+            {
+                foreach (TcpClient c in clients) c.Close();
+                clients.Clear();
+            }
+        }
+
+        private void AcceptLoop(TcpListener l)
+        {
+            while (true)
+            {
+                TcpClient c;
+                try { c = l.AcceptTcpClient(); }
+                catch { return; } // listener stopped
+                lock (clients) clients.Add(c);
+                new Thread(() => Serve(c)) { IsBackground = true }.Start();
+            }
+        }
+
+        private void Serve(TcpClient c)
+        {
+            try
+            {
+                c.NoDelay = true;
+                NetworkStream s = c.GetStream();
+                byte[] head = new byte[4];
+                while (ReadFull(s, head, 0, 4))
+                {
+                    int len = head[2] | (head[3] << 8);
+                    if (len < 8) break; // no way to find the next frame; drop the link
+                    byte[] req = new byte[len];
+                    Array.Copy(head, req, 4);
+                    if (!ReadFull(s, req, 4, len - 4)) break;
+                    byte[] reply = Answer(req);
+                    s.Write(reply, 0, reply.Length);
+                }
+            }
+            catch { }
+            finally
+            {
+                lock (clients) clients.Remove(c);
+                c.Close();
+            }
+        }
+
+        private static bool ReadFull(NetworkStream s, byte[] buf, int off, int count)
+        {
+            while (count > 0)
+            {
+                int n = s.Read(buf, off, count);
+                if (n <= 0) return false;
+                off += n;
+                count -= n;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Builds the reply to one whole request frame; a null result from the handler (or any
+        /// exception) is sent as refused (result 1) with no data.
+        /// </summary>
+        private byte[] Answer(byte[] req)
+        {
+            byte[] data = new byte[req.Length - 8];
+            Array.Copy(req, 8, data, 0, data.Length);
+            byte[] ans;
+            try
+            {
+                lock (sync) ans = req[1] == 2 ? Handle((TypePrmSSDU)req[6], (TypeActSSDU)req[7], data) : null;
+            }
+            catch { ans = null; }
+            if (ans != null && ans.Length + 6 > 0xFFFF) ans = null;
+            byte[] r = new byte[6 + (ans?.Length ?? 0)];
+            r[0] = req[0];
+            r[1] = 2;
+            r[2] = (byte)r.Length;
+            r[3] = (byte)(r.Length >> 8);
+            r[4] = req[6];
+            r[5] = (byte)(ans == null ? 1 : 0);
+            if (ans != null) Array.Copy(ans, 0, r, 6, ans.Length);
+            return r;
+        }
+
+        /// <summary>
+        /// One case per parameter: returns the reply data (empty for a done write) or null to
+        /// refuse. Called under the state lock.
+        /// </summary>
+        private byte[] Handle(TypePrmSSDU prm, TypeActSSDU act, byte[] d)
+        {
+            switch (prm)
+            {
+                case TypePrmSSDU.tpssRejControl: return RejControl(act, d);
+                case TypePrmSSDU.tpssChangePassword: return act == TypeActSSDU.actWrite ? ChangePassword(d) : null;
+                case TypePrmSSDU.tpssConfigNode: return ConfigNode(act, d);
+                default: return null;
+            }
+        }
+
+        // read: -> MCurRej (rej, node, progress, dummy). write: AdminPass(8) + rej(1).
+        private byte[] RejControl(TypeActSSDU act, byte[] d)
+        {
+            if (act == TypeActSSDU.actRead) return new byte[] { rej, 0, 0, 0 };
+            if (act != TypeActSSDU.actWrite || d.Length != 9 || d[8] > 1 || !Same(adminPass, d, 0)) return null;
+            rej = d[8];
+            return new byte[0];
+        }
+
+        // write: QSetT6(1 admin | 2 commercial) + per chosen section (admin first) old(8) + new(8).
+        private byte[] ChangePassword(byte[] d)
+        {
+            int[] sel = Set(d, 0, out int pos);
+            if (sel == null || d[0] != (byte)TypeSet.setType6 || sel[0] < 1 || sel[0] > 3) return null;
+            List<byte[]> chosen = new List<byte[]>();
+            if ((sel[0] & 1) != 0) chosen.Add(adminPass);
+            if ((sel[0] & 2) != 0) chosen.Add(comercPass);
+            if (d.Length != pos + 16 * chosen.Count) return null;
+            for (int i = 0; i < chosen.Count; i++)
+                if (!Same(chosen[i], d, pos + 16 * i)) return null; // nothing changes
+            for (int i = 0; i < chosen.Count; i++)
+                Array.Copy(d, pos + 16 * i + 8, chosen[i], 0, 8);
+            return new byte[0];
+        }
+
+        // read: QSet of nodes + QSetT6(field mask) -> MNodeCfgGS.ToStream(mask) per node.
+        // write (configuration mode, nodes 1..255): the same sets + one record per node.
+        private byte[] ConfigNode(TypeActSSDU act, byte[] d)
+        {
+            int[] list = Set(d, 0, out int n1);
+            if (list == null || d.Length < n1 + 3 || d[n1] != (byte)TypeSet.setType6) return null;
+            ushort mask = (ushort)Set(d, n1, out int n2)[0];
+            int pos = n1 + n2;
+            int rec = new MNodeCfgGS().ToStream(mask, null, 0);
+            foreach (int n in list)
+                if (n < 0 || n >= NodeCount || (n == 0 && act == TypeActSSDU.actWrite)) return null;
+            if (act == TypeActSSDU.actRead)
+            {
+                if (d.Length != pos) return null;
+                byte[] r = new byte[list.Length * rec];
+                for (int i = 0; i < list.Length; i++) nodes[list[i]].ToStream(mask, r, i * rec);
+                return r;
+            }
+            if (act != TypeActSSDU.actWrite || rej != 1 || d.Length != pos + list.Length * rec) return null;
+            for (int i = 0; i < list.Length; i++)
+            {
+                MNodeCfgGS node = nodes[list[i]];
+                node.FromStream(mask, d, pos + i * rec);
+                if (node.node_type == 0) nodes[list[i]] = Blank(); // an empty slot keeps nothing
+            }
+            return new byte[0];
+        }
+
+        private static bool Same(byte[] pass, byte[] d, int off)
+        {
+            for (int i = 0; i < 8; i++)
+                if (d[off + i] != pass[i]) return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Decodes the QSet at d[off] (layouts of QSetT0..QSetT6): its values and, in len, its
+        /// byte length. Null for an unknown type, a short buffer or an empty/reversed range.
+        /// </summary>
+        private static int[] Set(byte[] d, int off, out int len)
+        {
+            len = 0;
+            if (off >= d.Length) return null;
+            int a = off + 1 < d.Length ? d[off + 1] : -1, b = off + 2 < d.Length ? d[off + 2] : -1;
+            switch ((TypeSet)d[off])
+            {
+                case TypeSet.setType0: len = 2; return a < 0 ? null : new[] { a };
+                case TypeSet.setType1: len = 3; return b < 0 ? null : Range(a, b - a + 1, 1);  // first, last
+                case TypeSet.setType2:
+                case TypeSet.setType4: len = 3; return b < 0 ? null : Range(a, b, 1);          // first, count
+                case TypeSet.setType3: len = 3; return b < 0 ? null : Range(a, a - b + 1, -1); // first down to last
+                case TypeSet.setType5:
+                    if (a < 0 || off + 2 + a > d.Length) return null;
+                    len = 2 + a;
+                    int[] v = new int[a];
+                    for (int i = 0; i < a; i++) v[i] = d[off + 2 + i];
+                    return v;
+                case TypeSet.setType6: len = 3; return b < 0 ? null : new[] { a | (b << 8) }; // ushort LE
+                default: return null;
+            }
+        }
+
+        private static int[] Range(int first, int count, int step)
+        {
+            if (count < 1) return null;
+            int[] v = new int[count];
+            for (int i = 0; i < count; i++) v[i] = first + i * step;
+            return v;
+        }
+
+        static void Main(string[] args)
+        {
+            ControllerStub stub = new ControllerStub();
+            int port = stub.Start(int.Parse(args[0]));
+            Console.WriteLine("ControllerStub listening on 127.0.0.1:" + port);
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}
