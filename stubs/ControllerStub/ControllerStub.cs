@@ -21,6 +21,10 @@ namespace SSDUUtil.Stubs
         private readonly MNodeCfgGS[] nodes = new MNodeCfgGS[NodeCount];
         private readonly byte[] adminPass = Encoding.ASCII.GetBytes("00000000");
         private readonly byte[] comercPass = Encoding.ASCII.GetBytes("00000000");
+        private readonly MConfigSSDU config = new MConfigSSDU();
+        private readonly MSSDUPort[] ports = { new MSSDUPort(), new MSSDUPort(), new MSSDUPort(), new MSSDUPort() };
+        private readonly MConfModM10 smtp = new MConfModM10();
+        private TimeSpan clock; // the controller's clock minus the machine's
         private byte rej; // 1 = configuration mode, 0 = normal
         private TcpListener listener;
         private readonly List<TcpClient> clients = new List<TcpClient>();
@@ -163,6 +167,10 @@ namespace SSDUUtil.Stubs
                 case TypePrmSSDU.tpssRejControl: return RejControl(act, d);
                 case TypePrmSSDU.tpssChangePassword: return act == TypeActSSDU.actWrite ? ChangePassword(d) : null;
                 case TypePrmSSDU.tpssConfigNode: return ConfigNode(act, d);
+                case TypePrmSSDU.tpssConfigSSDU: return ConfigSSDU(act, d);
+                case TypePrmSSDU.tpssPortParam: return PortParam(act, d);
+                case TypePrmSSDU.tpssSmtpCfg: return SmtpCfg(act, d);
+                case TypePrmSSDU.tpssDateTime: return DateTimeSet(act, d);
                 default: return null;
             }
         }
@@ -217,6 +225,81 @@ namespace SSDUUtil.Stubs
                 node.FromStream(mask, d, pos + i * rec);
                 if (node.node_type == 0) nodes[list[i]] = Blank(); // an empty slot keeps nothing
             }
+            return new byte[0];
+        }
+
+        /// <summary>
+        /// Common read/write of a stored record after the request's sets (pos): a read sends
+        /// what "to" writes into size bytes; a write (configuration mode only) must carry exactly
+        /// size bytes and is stored by "from".
+        /// </summary>
+        private byte[] ReadWrite(TypeActSSDU act, byte[] d, int pos, int size, Action<byte[]> to, Action from)
+        {
+            if (act == TypeActSSDU.actRead)
+            {
+                if (d.Length != pos) return null;
+                byte[] r = new byte[size];
+                to(r);
+                return r;
+            }
+            if (act != TypeActSSDU.actWrite || rej != 1 || d.Length != pos + size) return null;
+            from();
+            return new byte[0];
+        }
+
+        // QSet of field numbers 0..7 (-> mask bits) [+ MConfigSSDU fields].
+        private byte[] ConfigSSDU(TypeActSSDU act, byte[] d)
+        {
+            int[] fields = Set(d, 0, out int pos);
+            if (fields == null) return null;
+            byte mask = 0;
+            foreach (int f in fields)
+            {
+                if (f < 0 || f > 7) return null;
+                mask |= (byte)(1 << f);
+            }
+            return ReadWrite(act, d, pos, config.ToStream(mask, null, 0), r => config.ToStream(mask, r, 0), () => config.FromStream(mask, d, pos));
+        }
+
+        // QSet of ports 0..3 + QSetT0(field mask) [+ one MSSDUPort per port].
+        private byte[] PortParam(TypeActSSDU act, byte[] d)
+        {
+            int[] list = Set(d, 0, out int n1), mask = Set(d, n1, out int n2);
+            if (list == null || mask == null) return null;
+            foreach (int p in list)
+                if (p < 0 || p > 3) return null;
+            int pos = n1 + n2, rec = new MSSDUPort().ToStream((byte)mask[0], null, 0);
+            return ReadWrite(act, d, pos, list.Length * rec,
+                r => { for (int i = 0; i < list.Length; i++) ports[list[i]].ToStream((byte)mask[0], r, i * rec); },
+                () => { for (int i = 0; i < list.Length; i++) ports[list[i]].FromStream((byte)mask[0], d, pos + i * rec); });
+        }
+
+        // QSetT6(mask) [+ MConfModM10.ToStream(mask)].
+        private byte[] SmtpCfg(TypeActSSDU act, byte[] d)
+        {
+            int[] mask = Set(d, 0, out int pos);
+            if (mask == null || d[0] != (byte)TypeSet.setType6) return null;
+            ushort m = (ushort)mask[0];
+            return ReadWrite(act, d, pos, smtp.ToStream(m, null, 0), r => smtp.ToStream(m, r, 0), () => smtp.FromStream(m, d, pos));
+        }
+
+        // read: -> MDateTime, the clock running on from the time last set.
+        // write: ComercPass(8) + MDateTime.
+        private byte[] DateTimeSet(TypeActSSDU act, byte[] d)
+        {
+            if (act == TypeActSSDU.actRead)
+            {
+                if (d.Length != 0) return null;
+                MDateTime now = new MDateTime();
+                now.FromDateTime(DateTime.Now + clock);
+                byte[] r = new byte[6];
+                now.ToStream(r, 0);
+                return r;
+            }
+            if (act != TypeActSSDU.actWrite || d.Length != 14 || !Same(comercPass, d, 0)) return null;
+            DateTime set = new MDateTime(d, 8).ToDateTime();
+            if (set == DateTime.MinValue) return null; // not a valid date
+            clock = set - DateTime.Now;
             return new byte[0];
         }
 
