@@ -24,6 +24,9 @@ namespace SSDUUtil.Stubs
         private readonly MConfigSSDU config = new MConfigSSDU();
         private readonly MSSDUPort[] ports = { new MSSDUPort(), new MSSDUPort(), new MSSDUPort(), new MSSDUPort() };
         private readonly MConfModM10 smtp = new MConfModM10();
+        private readonly uint[] daysOff = new uint[12]; // bit d-1 = day d of the month is a day off
+        private readonly MTaskCfg[] tasks = new MTaskCfg[8];
+        private readonly List<byte[]> events = new List<byte[]>(); // MEvent records, newest first
         private TimeSpan clock; // the controller's clock minus the machine's
         private byte rej; // 1 = configuration mode, 0 = normal
         private TcpListener listener;
@@ -32,6 +35,7 @@ namespace SSDUUtil.Stubs
         public ControllerStub()
         {
             for (int i = 0; i < NodeCount; i++) nodes[i] = Blank();
+            for (int i = 0; i < tasks.Length; i++) tasks[i] = new MTaskCfg { cron = new MDateTime(0, 0, 0, 0, 0, 0) };
             SetNode(0, 1, 0, ControllerSerial).soft_ver = 0x0303;
             SetNode(1, 2, 11, "1010000011"); // CC101
             SetNode(2, 3, 12, "3010000012"); // CC301
@@ -171,6 +175,9 @@ namespace SSDUUtil.Stubs
                 case TypePrmSSDU.tpssPortParam: return PortParam(act, d);
                 case TypePrmSSDU.tpssSmtpCfg: return SmtpCfg(act, d);
                 case TypePrmSSDU.tpssDateTime: return DateTimeSet(act, d);
+                case TypePrmSSDU.tpssWeekDay: return WeekDay(act, d);
+                case TypePrmSSDU.tpssMailFlag: return MailFlag(act, d);
+                case TypePrmSSDU.tpssArhiv: return act == TypeActSSDU.actRead ? Arhiv(d) : null;
                 default: return null;
             }
         }
@@ -179,7 +186,7 @@ namespace SSDUUtil.Stubs
         private byte[] RejControl(TypeActSSDU act, byte[] d)
         {
             if (act == TypeActSSDU.actRead) return new byte[] { rej, 0, 0, 0 };
-            if (act != TypeActSSDU.actWrite || d.Length != 9 || d[8] > 1 || !Same(adminPass, d, 0)) return null;
+            if (act != TypeActSSDU.actWrite || d.Length != 9 || d[8] > 1 || !Pass(adminPass, d, 0)) return null;
             rej = d[8];
             return new byte[0];
         }
@@ -194,9 +201,10 @@ namespace SSDUUtil.Stubs
             if ((sel[0] & 2) != 0) chosen.Add(comercPass);
             if (d.Length != pos + 16 * chosen.Count) return null;
             for (int i = 0; i < chosen.Count; i++)
-                if (!Same(chosen[i], d, pos + 16 * i)) return null; // nothing changes
+                if (!Pass(chosen[i], d, pos + 16 * i)) return null; // nothing changes
             for (int i = 0; i < chosen.Count; i++)
                 Array.Copy(d, pos + 16 * i + 8, chosen[i], 0, 8);
+            Event(9); // Пароль
             return new byte[0];
         }
 
@@ -225,15 +233,16 @@ namespace SSDUUtil.Stubs
                 node.FromStream(mask, d, pos + i * rec);
                 if (node.node_type == 0) nodes[list[i]] = Blank(); // an empty slot keeps nothing
             }
+            Event(5); // Узлы
             return new byte[0];
         }
 
         /// <summary>
         /// Common read/write of a stored record after the request's sets (pos): a read sends
         /// what "to" writes into size bytes; a write (configuration mode only) must carry exactly
-        /// size bytes and is stored by "from".
+        /// size bytes, is stored by "from" and recorded with reason bit "reason".
         /// </summary>
-        private byte[] ReadWrite(TypeActSSDU act, byte[] d, int pos, int size, Action<byte[]> to, Action from)
+        private byte[] ReadWrite(TypeActSSDU act, byte[] d, int pos, int size, Action<byte[]> to, Action from, int reason)
         {
             if (act == TypeActSSDU.actRead)
             {
@@ -244,6 +253,7 @@ namespace SSDUUtil.Stubs
             }
             if (act != TypeActSSDU.actWrite || rej != 1 || d.Length != pos + size) return null;
             from();
+            Event(reason);
             return new byte[0];
         }
 
@@ -258,7 +268,7 @@ namespace SSDUUtil.Stubs
                 if (f < 0 || f > 7) return null;
                 mask |= (byte)(1 << f);
             }
-            return ReadWrite(act, d, pos, config.ToStream(mask, null, 0), r => config.ToStream(mask, r, 0), () => config.FromStream(mask, d, pos));
+            return ReadWrite(act, d, pos, config.ToStream(mask, null, 0), r => config.ToStream(mask, r, 0), () => config.FromStream(mask, d, pos), 3); // ССДУ
         }
 
         // QSet of ports 0..3 + QSetT0(field mask) [+ one MSSDUPort per port].
@@ -271,7 +281,7 @@ namespace SSDUUtil.Stubs
             int pos = n1 + n2, rec = new MSSDUPort().ToStream((byte)mask[0], null, 0);
             return ReadWrite(act, d, pos, list.Length * rec,
                 r => { for (int i = 0; i < list.Length; i++) ports[list[i]].ToStream((byte)mask[0], r, i * rec); },
-                () => { for (int i = 0; i < list.Length; i++) ports[list[i]].FromStream((byte)mask[0], d, pos + i * rec); });
+                () => { for (int i = 0; i < list.Length; i++) ports[list[i]].FromStream((byte)mask[0], d, pos + i * rec); }, 4); // Порты
         }
 
         // QSetT6(mask) [+ MConfModM10.ToStream(mask)].
@@ -280,7 +290,7 @@ namespace SSDUUtil.Stubs
             int[] mask = Set(d, 0, out int pos);
             if (mask == null || d[0] != (byte)TypeSet.setType6) return null;
             ushort m = (ushort)mask[0];
-            return ReadWrite(act, d, pos, smtp.ToStream(m, null, 0), r => smtp.ToStream(m, r, 0), () => smtp.FromStream(m, d, pos));
+            return ReadWrite(act, d, pos, smtp.ToStream(m, null, 0), r => smtp.ToStream(m, r, 0), () => smtp.FromStream(m, d, pos), 11); // GSM модуль
         }
 
         // read: -> MDateTime, the clock running on from the time last set.
@@ -290,17 +300,87 @@ namespace SSDUUtil.Stubs
             if (act == TypeActSSDU.actRead)
             {
                 if (d.Length != 0) return null;
-                MDateTime now = new MDateTime();
-                now.FromDateTime(DateTime.Now + clock);
                 byte[] r = new byte[6];
-                now.ToStream(r, 0);
+                Now().ToStream(r, 0);
                 return r;
             }
-            if (act != TypeActSSDU.actWrite || d.Length != 14 || !Same(comercPass, d, 0)) return null;
+            if (act != TypeActSSDU.actWrite || d.Length != 14 || !Pass(comercPass, d, 0)) return null;
             DateTime set = new MDateTime(d, 8).ToDateTime();
             if (set == DateTime.MinValue) return null; // not a valid date
             clock = set - DateTime.Now;
+            Event(2); // Время
             return new byte[0];
+        }
+
+        private MDateTime Now()
+        {
+            MDateTime now = new MDateTime();
+            now.FromDateTime(DateTime.Now + clock);
+            return now;
+        }
+
+        /// <summary>Adds an event with the reason bit (a FrameArhCorrect column) at the controller's time.</summary>
+        private void Event(int bit)
+        {
+            byte[] e = new byte[10];
+            Now().ToStream(e, 0);
+            e[6] = (byte)(1 << bit);
+            e[7] = (byte)((1 << bit) >> 8);
+            events.Insert(0, e);
+        }
+
+        /// <summary>Checks the password at d[off]; a wrong one is recorded (reason bit 10, "Хакер").</summary>
+        private bool Pass(byte[] pass, byte[] d, int off)
+        {
+            if (d.Length >= off + 8 && Same(pass, d, off)) return true;
+            Event(10);
+            return false;
+        }
+
+        // read: QSet of months 1..12 -> UInt32 per month. write: ComercPass(8) + the set + UInt32
+        // per month. clear: ComercPass(8) + the set.
+        private byte[] WeekDay(TypeActSSDU act, byte[] d)
+        {
+            int off = act == TypeActSSDU.actRead ? 0 : 8;
+            int[] months = Set(d, off, out int len);
+            if (months == null) return null;
+            foreach (int m in months)
+                if (m < 1 || m > 12) return null;
+            int pos = off + len, size = act == TypeActSSDU.actWrite ? 4 * months.Length : 0;
+            if (act == TypeActSSDU.actRead)
+            {
+                if (d.Length != pos) return null;
+                byte[] r = new byte[4 * months.Length];
+                for (int i = 0; i < months.Length; i++) BitConverter.GetBytes(daysOff[months[i] - 1]).CopyTo(r, 4 * i);
+                return r;
+            }
+            if ((act != TypeActSSDU.actWrite && act != TypeActSSDU.actClear) || d.Length != pos + size || !Pass(comercPass, d, 0)) return null;
+            for (int i = 0; i < months.Length; i++) daysOff[months[i] - 1] = size == 0 ? 0 : BitConverter.ToUInt32(d, pos + 4 * i);
+            Event(7); // Календарь
+            return new byte[0];
+        }
+
+        // QSet of entries 0..7 [+ one MTaskCfg per entry] (write in configuration mode).
+        private byte[] MailFlag(TypeActSSDU act, byte[] d)
+        {
+            int[] list = Set(d, 0, out int pos);
+            if (list == null) return null;
+            foreach (int t in list)
+                if (t < 0 || t > 7) return null;
+            return ReadWrite(act, d, pos, 10 * list.Length,
+                r => { for (int i = 0; i < list.Length; i++) tasks[list[i]].ToStream(r, 10 * i); },
+                () => { for (int i = 0; i < list.Length; i++) tasks[list[i]].FromStream(d, pos + 10 * i); }, 12); // Расписание
+        }
+
+        // QSetT0(1) + QSetT4(first, count) -> count MEvent records, newest first; unused slots zero.
+        private byte[] Arhiv(byte[] d)
+        {
+            int[] arh = Set(d, 0, out int n1), list = Set(d, n1, out int n2);
+            if (arh == null || list == null || arh[0] != 1 || d.Length != n1 + n2) return null;
+            byte[] r = new byte[10 * list.Length];
+            for (int i = 0; i < list.Length; i++)
+                if (list[i] < events.Count) events[list[i]].CopyTo(r, 10 * i);
+            return r;
         }
 
         private static bool Same(byte[] pass, byte[] d, int off)
