@@ -76,6 +76,28 @@ namespace SSDUUtil
         }
 
         /// <summary>
+        /// Запись параметра в режиме конфигурирования: вход в режим, запись, возврат в режим
+        /// опроса. Возвращает false, если войти в режим не удалось; отказ в записи - исключение
+        /// (после попытки вернуться в режим опроса).
+        /// </summary>
+        protected bool WriteInConfMode(SSDUDrv wr, string opName, TypePrmSSDU prm, byte[] data)
+        {
+            if (!wr.SetConfMode())
+            {
+                MessageBox.Show("Не удалось войти в режим конфигурации!");
+                return false;
+            }
+            wr.OpName = opName;
+            bool done = wr.GetSSDU(prm, TypeActSSDU.actWrite, data) != null;
+            if (!wr.SetNormalMode())
+            {
+                MessageBox.Show("Не удалось вернуться в режим опроса!");
+            }
+            if (!done) throw new Exception();
+            return true;
+        }
+
+        /// <summary>
         /// Функция ожидания. Второй параметр определяет, обрабатывать ли
         /// сообщения окна во время ожидания.
         /// </summary>

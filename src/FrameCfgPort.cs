@@ -102,25 +102,7 @@ namespace SSDUUtil
             byte[] d = Query(4 * len);
             for (int p = 0; p < 4; p++) recs[p].ToStream(0xFF, d, d.Length - (4 - p) * len);
 
-            if (!wr.SetConfMode())
-            {
-                MessageBox.Show("Не удалось войти в режим конфигурации!");
-                return;
-            }
-            wr.OpName = "Запись конфигурации портов";
-            if (wr.GetSSDU(TypePrmSSDU.tpssPortParam, TypeActSSDU.actWrite, d) == null)
-            {
-                if (!wr.SetNormalMode())
-                {
-                    MessageBox.Show("Не удалось вернуться в режим опроса!");
-                }
-                throw new Exception();
-            }
-            ports = recs;
-            if (!wr.SetNormalMode())
-            {
-                MessageBox.Show("Не удалось вернуться в режим опроса!");
-            }
+            if (WriteInConfMode(wr, "Запись конфигурации портов", TypePrmSSDU.tpssPortParam, d)) ports = recs;
         }
 
         protected override void Dispose(bool disposing)

@@ -80,24 +80,7 @@ namespace SSDUUtil
             byte[] c = new byte[qs.SendToStream(null, 0) + cfg.ToStream(0xFF, null, 0)];
             cfg.ToStream(0xFF, c, qs.SendToStream(c, 0));
 
-            if (!wr.SetConfMode())
-            {
-                MessageBox.Show("Не удалось войти в режим конфигурации!");
-                return;
-            }
-            wr.OpName = "Запись конфигурации";
-            if (wr.GetSSDU(TypePrmSSDU.tpssConfigSSDU, TypeActSSDU.actWrite, c) == null)
-            {
-                if (!wr.SetNormalMode())
-                {
-                    MessageBox.Show("Не удалось вернуться в режим опроса!");
-                }
-                throw new Exception();
-            }
-            if (!wr.SetNormalMode())
-            {
-                MessageBox.Show("Не удалось вернуться в режим опроса!");
-            }
+            WriteInConfMode(wr, "Запись конфигурации", TypePrmSSDU.tpssConfigSSDU, c);
         }
 
         protected override void Dispose(bool disposing)

@@ -77,24 +77,7 @@ namespace SSDUUtil
                 j += task.ToStream(d, j);
             }
 
-            if (!wr.SetConfMode())
-            {
-                MessageBox.Show("Не удалось войти в режим конфигурации!");
-                return;
-            }
-            wr.OpName = "Запись расписания";
-            if (wr.GetSSDU(TypePrmSSDU.tpssMailFlag, TypeActSSDU.actWrite, d) == null)
-            {
-                if (!wr.SetNormalMode())
-                {
-                    MessageBox.Show("Не удалось вернуться в режим опроса!");
-                }
-                throw new Exception();
-            }
-            if (!wr.SetNormalMode())
-            {
-                MessageBox.Show("Не удалось вернуться в режим опроса!");
-            }
+            WriteInConfMode(wr, "Запись расписания", TypePrmSSDU.tpssMailFlag, d);
         }
 
         protected override void Dispose(bool disposing)
