@@ -94,6 +94,7 @@ namespace SSDUUtil
                     // the loop moves on to the next request.
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
+                        wr.ComercPass = dlg.GetPass();
                         // Only the password bytes are rewritten from wr.ComercPass; the rest of d,
                         // already built above, is resent as it stands.
                         System.Array.Copy(Encoding.ASCII.GetBytes(wr.ComercPass), d, 8);
@@ -116,6 +117,7 @@ namespace SSDUUtil
                     dlg.SetPass(wr.ComercPass);
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
+                        wr.ComercPass = dlg.GetPass();
                         System.Array.Copy(Encoding.ASCII.GetBytes(wr.ComercPass), d, 8);
                         if (wr.GetSSDU(TypePrmSSDU.tpssTarif, TypeActSSDU.actWrite, d) == null) throw new Exception();
                     }
@@ -146,6 +148,7 @@ namespace SSDUUtil
                     dlg.SetPass(wr.ComercPass);
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
+                        wr.ComercPass = dlg.GetPass();
                         System.Array.Copy(Encoding.ASCII.GetBytes(wr.ComercPass), d, 8);
                         if (wr.GetSSDU(TypePrmSSDU.tpssTarif, TypeActSSDU.actClear, d) == null) throw new Exception();
                     }
@@ -163,6 +166,7 @@ namespace SSDUUtil
                     dlg.SetPass(wr.ComercPass);
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
+                        wr.ComercPass = dlg.GetPass();
                         System.Array.Copy(Encoding.ASCII.GetBytes(wr.ComercPass), d, 8);
                         if (wr.GetSSDU(TypePrmSSDU.tpssTarif, TypeActSSDU.actClear, d) == null) throw new Exception();
                     }

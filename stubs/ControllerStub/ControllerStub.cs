@@ -24,7 +24,8 @@ namespace SSDUUtil.Stubs
         private readonly MConfigSSDU config = new MConfigSSDU();
         private readonly MSSDUPort[] ports = { new MSSDUPort(), new MSSDUPort(), new MSSDUPort(), new MSSDUPort() };
         private readonly MConfModM10 smtp = new MConfModM10();
-        private readonly uint[] daysOff = new uint[12]; // bit d-1 = day d of the month is a day off
+        private readonly byte[] daysOff = new byte[12 * 4]; // UInt32 per month: bit d-1 = day d is a day off
+        private readonly byte[] tarifs = new byte[4 * 2 * 12 * 48]; // block, day type, month: MDailyTarifs
         private readonly MTaskCfg[] tasks = new MTaskCfg[8];
         private readonly List<byte[]> events = new List<byte[]>(); // MEvent records, newest first
         private TimeSpan clock; // the controller's clock minus the machine's
@@ -175,7 +176,8 @@ namespace SSDUUtil.Stubs
                 case TypePrmSSDU.tpssPortParam: return PortParam(act, d);
                 case TypePrmSSDU.tpssSmtpCfg: return SmtpCfg(act, d);
                 case TypePrmSSDU.tpssDateTime: return DateTimeSet(act, d);
-                case TypePrmSSDU.tpssWeekDay: return WeekDay(act, d);
+                case TypePrmSSDU.tpssWeekDay: return Months(act, d, act == TypeActSSDU.actRead ? 0 : 8, daysOff, 0, 4, 7); // Календарь
+                case TypePrmSSDU.tpssTarif: return Tarif(act, d);
                 case TypePrmSSDU.tpssMailFlag: return MailFlag(act, d);
                 case TypePrmSSDU.tpssArhiv: return act == TypeActSSDU.actRead ? Arhiv(d) : null;
                 default: return null;
@@ -337,26 +339,43 @@ namespace SSDUUtil.Stubs
             return false;
         }
 
-        // read: QSet of months 1..12 -> UInt32 per month. write: ComercPass(8) + the set + UInt32
-        // per month. clear: ComercPass(8) + the set.
-        private byte[] WeekDay(TypeActSSDU act, byte[] d)
+        // [ComercPass(8) +] QSetT0(block 0..3) + QSetT0(day type: 0 working, 1 day off) + QSet of
+        // months 1..12 [+ 48 bytes per month] -> 48 bytes (MDailyTarifs) per month.
+        private byte[] Tarif(TypeActSSDU act, byte[] d)
         {
             int off = act == TypeActSSDU.actRead ? 0 : 8;
+            int[] block = Set(d, off, out int n1), day = Set(d, off + n1, out int n2);
+            if (block == null || day == null || block[0] > 3 || day[0] > 1) return null;
+            return Months(act, d, off + n1 + n2, tarifs, (block[0] * 2 + day[0]) * 12 * 48, 48, 6); // Тарифы
+        }
+
+        /// <summary>
+        /// A record of size bytes per month, kept in store from first on: the QSet of months 1..12
+        /// at d[off], then for a write size bytes per month. A read returns the records; a write or a
+        /// clear (all zero) carries ComercPass at d[0] and is recorded with reason bit "reason".
+        /// </summary>
+        private byte[] Months(TypeActSSDU act, byte[] d, int off, byte[] store, int first, int size, int reason)
+        {
             int[] months = Set(d, off, out int len);
             if (months == null) return null;
             foreach (int m in months)
                 if (m < 1 || m > 12) return null;
-            int pos = off + len, size = act == TypeActSSDU.actWrite ? 4 * months.Length : 0;
+            int pos = off + len;
             if (act == TypeActSSDU.actRead)
             {
                 if (d.Length != pos) return null;
-                byte[] r = new byte[4 * months.Length];
-                for (int i = 0; i < months.Length; i++) BitConverter.GetBytes(daysOff[months[i] - 1]).CopyTo(r, 4 * i);
+                byte[] r = new byte[size * months.Length];
+                for (int i = 0; i < months.Length; i++) Array.Copy(store, first + size * (months[i] - 1), r, size * i, size);
                 return r;
             }
-            if ((act != TypeActSSDU.actWrite && act != TypeActSSDU.actClear) || d.Length != pos + size || !Pass(comercPass, d, 0)) return null;
-            for (int i = 0; i < months.Length; i++) daysOff[months[i] - 1] = size == 0 ? 0 : BitConverter.ToUInt32(d, pos + 4 * i);
-            Event(7); // Календарь
+            int data = act == TypeActSSDU.actWrite ? size * months.Length : 0;
+            if ((act != TypeActSSDU.actWrite && act != TypeActSSDU.actClear) || d.Length != pos + data || !Pass(comercPass, d, 0)) return null;
+            for (int i = 0; i < months.Length; i++)
+            {
+                if (data == 0) Array.Clear(store, first + size * (months[i] - 1), size);
+                else Array.Copy(d, pos + size * i, store, first + size * (months[i] - 1), size);
+            }
+            Event(reason);
             return new byte[0];
         }
 
