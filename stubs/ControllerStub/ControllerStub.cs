@@ -38,9 +38,10 @@ namespace SSDUUtil.Stubs
             for (int i = 0; i < NodeCount; i++) nodes[i] = Blank();
             for (int i = 0; i < tasks.Length; i++) tasks[i] = new MTaskCfg { cron = new MDateTime(0, 0, 0, 0, 0, 0) };
             SetNode(0, 1, 0, ControllerSerial).soft_ver = 0x0303;
-            SetNode(1, 2, 11, "1010000011"); // CC101
-            SetNode(2, 3, 12, "3010000012"); // CC301
-            SetNode(3, 4, 13, "1040000013"); // CC101P
+            // meters on COM3 (n_port 2)
+            SetNode(1, 2, 11, "1010000011").n_port = 2; // CC101
+            SetNode(2, 3, 12, "3010000012").n_port = 2; // CC301
+            SetNode(3, 4, 13, "1040000013").n_port = 2; // CC101P
         }
 
         private MNodeCfgGS SetNode(int n, byte type, ushort netAdr, string serial)
