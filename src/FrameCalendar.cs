@@ -18,7 +18,7 @@ namespace SSDUUtil
         /// </summary>
         private uint[] daysOff = new uint[12];
         private static readonly int[] monthDays = { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
-        private static readonly string[] monthNames = { "Январь", "Февраль", "Март", "Апрель", "Май", "Июнь",
+        internal static readonly string[] monthNames = { "Январь", "Февраль", "Март", "Апрель", "Май", "Июнь",
             "Июль", "Август", "Сентябрь", "Октябрь", "Ноябрь", "Декабрь" };
 
         public FrameCalendar()

@@ -17,8 +17,6 @@ namespace SSDUUtil
         /// Тарифы по месяцам 0..11 и типам дня: 0 - рабочие, 1 - выходные
         /// </summary>
         private MDailyTarifs[,] tarifs = new MDailyTarifs[12, 2];
-        private static readonly string[] monthNames = { "Январь", "Февраль", "Март", "Апрель", "Май", "Июнь",
-            "Июль", "Август", "Сентябрь", "Октябрь", "Ноябрь", "Декабрь" };
 
         public FrameTarif()
         {
@@ -27,7 +25,7 @@ namespace SSDUUtil
             {
                 for (int d = 0; d < 2; d++) tarifs[m, d] = new MDailyTarifs();
                 dgTarif.Rows.Add();
-                dgTarif.Rows[m].HeaderCell.Value = monthNames[m];
+                dgTarif.Rows[m].HeaderCell.Value = FrameCalendar.monthNames[m];
             }
             cbDayType.SelectedIndex = 0;
         }

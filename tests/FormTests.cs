@@ -56,6 +56,14 @@ namespace SSDUUtil.Tests
             stub.Stop();
         }
 
+        /// <summary>Значения столбца col таблицы, строкой на строку.</summary>
+        protected static string[] Values(DataGridView dg, int col)
+        {
+            string[] v = new string[dg.Rows.Count];
+            for (int i = 0; i < v.Length; i++) v[i] = Convert.ToString(dg.Rows[i].Cells[col].Value);
+            return v;
+        }
+
         /// <summary>Обмен напрямую через драйвер главного окна, вне кадров.</summary>
         protected byte[] Raw(TypePrmSSDU prm, TypeActSSDU act, byte[] data)
         {

@@ -66,8 +66,8 @@ namespace SSDUUtil.Tests
             Ui.Call(form, "BtnRead_Click");
             NodeList.SelectedIndex = 1;
             Ui.Call(form, "BtnRead_Click");
-            Assert.Equal(new[] { "3", "0", "2", "0", "12" }, Values(dg).Take(5));
-            Assert.Equal("3010000012", Values(dg)[8]);
+            Assert.Equal(new[] { "3", "0", "2", "0", "12" }, Values(dg, 1).Take(5));
+            Assert.Equal("3010000012", Values(dg, 1)[8]);
 
             dg.Rows[3].Cells[1].Value = "2";
             dg.Rows[4].Cells[1].Value = "44";
@@ -81,14 +81,9 @@ namespace SSDUUtil.Tests
             dg.Rows[4].Cells[1].Value = "x";
             Ui.Call(form, "BtnWrite_Click");
             Ui.Call(form, "BtnRead_Click");
-            Assert.Equal(new[] { "2", "44" }, Values(dg).Skip(3).Take(2));
-            Assert.Equal("01.02.2021 10:00:00", Values(dg)[10]);
+            Assert.Equal(new[] { "2", "44" }, Values(dg, 1).Skip(3).Take(2));
+            Assert.Equal("01.02.2021 10:00:00", Values(dg, 1)[10]);
             Assert.Equal(new[] { "Не выбран счетчик в списке узлов", "Не выбран счетчик в списке узлов", "Неверное значение параметров узла 2" }, ui.Messages);
-        }
-
-        private static string[] Values(DataGridView dg)
-        {
-            return dg.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToArray();
         }
 
         /// <summary>Добавляет счетчик кнопкой "Добавить" с адресом, введенным вручную.</summary>
