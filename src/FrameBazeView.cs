@@ -123,7 +123,7 @@ namespace SSDUUtil
 	   	}
 	   	// The node is removed even when Tag is null, so the mnuDelAllSSDU and mnuDelArhiv loops
 	   	// always make progress.
-	   	tvBaze.Nodes.Remove(node);
+	   	node.Remove();
 	   }
 	   
 void btnReloadBaze_Click(object sender, EventArgs e)

@@ -22,6 +22,8 @@ namespace SSDUUtil.Tests
         protected readonly List<string> asked = new List<string>();
         /// <summary>Имя, вводимое в окнах выбора файла.</summary>
         protected string file;
+        /// <summary>Отвечает на прочие окна (помечает отвеченное окно Tag).</summary>
+        protected Action<Form> dialog;
 
         protected FormTests()
         {
@@ -43,6 +45,7 @@ namespace SSDUUtil.Tests
                     ((ComboBox)Field("fileNameComboBox").GetValue(dlg)).Text = file;
                     ((Button)Field("openSaveButton").GetValue(dlg)).PerformClick();
                 }
+                else dialog?.Invoke(f);
             });
             link = new QTCP("127.0.0.1", (ushort)stub.Start(0), 50, 1000, 1, 1);
             typeof(MainForm).GetField("serialParam", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, link);

@@ -10,7 +10,7 @@ namespace SSDUUtil.Tests
     /// <summary>
     /// Вкладка "Установка и чтение данных с точек учета" (FrameNode) против контроллера-заглушки.
     /// </summary>
-    public class NodeTests : FormTests
+    public partial class NodeTests : FormTests
     {
         private static readonly string[] stubMeters = { "001:011:CC101:1010000011", "002:012:CC301:3010000012", "003:013:CC101P:1040000013" };
 

@@ -28,6 +28,10 @@ namespace SSDUUtil.Stubs
         private readonly byte[] tarifs = new byte[4 * 2 * 12 * 48]; // block, day type, month: MDailyTarifs
         private readonly MTaskCfg[] tasks = new MTaskCfg[8];
         private readonly List<byte[]> events = new List<byte[]>(); // MEvent records, newest first
+        private readonly string[] groupSerials = { "9000000001", "9000000002" }; // group meters
+        private readonly int[][] groupNodes = { new[] { 1, 2 }, new[] { 3 } }; // their sub meters (nodes)
+        // E+, E-, R+, R- counted per hour by meter 1 (meter n: n times that; a half-hour slice: k / 2)
+        private static readonly float[] rates = { 0.5f, 0.05f, 0.2f, 0.02f };
         private TimeSpan clock; // the controller's clock minus the machine's
         private byte rej; // 1 = configuration mode, 0 = normal
         private TcpListener listener;
@@ -42,6 +46,10 @@ namespace SSDUUtil.Stubs
             SetNode(1, 2, 11, "1010000011").n_port = 2; // CC101
             SetNode(2, 3, 12, "3010000012").n_port = 2; // CC301
             SetNode(3, 4, 13, "1040000013").n_port = 2; // CC101P
+            // production dates: each meter has data from its own
+            nodes[1].produce_date = new MDateTime(25, 1, 1, 0, 0, 0);
+            nodes[2].produce_date = new MDateTime(25, 6, 1, 0, 0, 0);
+            nodes[3].produce_date = new MDateTime(26, 1, 1, 0, 0, 0);
         }
 
         private MNodeCfgGS SetNode(int n, byte type, ushort netAdr, string serial)
@@ -181,6 +189,10 @@ namespace SSDUUtil.Stubs
                 case TypePrmSSDU.tpssTarif: return Tarif(act, d);
                 case TypePrmSSDU.tpssMailFlag: return MailFlag(act, d);
                 case TypePrmSSDU.tpssArhiv: return act == TypeActSSDU.actRead ? Arhiv(d) : null;
+                case TypePrmSSDU.tpssFullE:
+                case TypePrmSSDU.tpssDayE:
+                case TypePrmSSDU.tpssMonthE: return act == TypeActSSDU.actRead ? Energy(prm == TypePrmSSDU.tpssFullE, d) : null;
+                case TypePrmSSDU.tpssGroupEp: return act == TypeActSSDU.actRead ? GroupEp(d) : null;
                 default: return null;
             }
         }
@@ -401,6 +413,104 @@ namespace SSDUUtil.Stubs
             for (int i = 0; i < list.Length; i++)
                 if (list[i] < events.Count) events[list[i]].CopyTo(r, 10 * i);
             return r;
+        }
+
+        // QSet of nodes [+ MDateTime for DayE / MonthE] -> per node an MEpSrez block of its counters
+        // at the controller's now (FullE) or at the time sent.
+        private byte[] Energy(bool now, byte[] d)
+        {
+            int[] list = Set(d, 0, out int pos);
+            if (list == null || d.Length != pos + (now ? 0 : 6)) return null;
+            DateTime t = (now ? Now() : new MDateTime(d, pos)).ToDateTime();
+            List<byte> r = new List<byte>();
+            foreach (int n in list)
+            {
+                if (n < 0 || n >= NodeCount) return null;
+                Block(r, Values(n, t, t, start => (float)(t - start).TotalHours));
+            }
+            return r.ToArray();
+        }
+
+        // [0] -> UInt32 count of group meters.
+        // [1, group id, QSetT1(from,to), RegN(2), b1, b2, b3]: per group meter from..to, RegN 3 ->
+        // serial(10) + UInt32 count of its sub meters; RegN 4 (month, day, half-hour) -> the sum of
+        // its sub meters' slices. [2, group id, QSetT0(group), QSetT1(from,to), RegN(1), b1, b2, b3]:
+        // per sub meter from..to, RegN 0 -> length byte + serial; RegN 2 (month, day, half-hour) -> its slice.
+        private byte[] GroupEp(byte[] d)
+        {
+            if (d.Length == 1 && d[0] == 0) return BitConverter.GetBytes((uint)groupSerials.Length);
+            if (d.Length < 2 || d[0] < 1 || d[0] > 2) return null;
+            int n1 = 0;
+            int[] grp = d[0] == 2 ? Set(d, 2, out n1) : new[] { 0 }, list = Set(d, 2 + n1, out int n2);
+            int pos = 2 + n1 + n2 + (d[0] == 1 ? 2 : 1); // past RegN
+            if (grp == null || list == null || grp[0] >= groupNodes.Length || d.Length != pos + 3) return null;
+            int reg = d[0] == 1 ? d[pos - 2] | (d[pos - 1] << 8) : d[pos - 1];
+            int[] subs = groupNodes[grp[0]];
+            List<byte> r = new List<byte>();
+            foreach (int i in list)
+            {
+                if (i >= (d[0] == 1 ? groupSerials.Length : subs.Length)) return null;
+                switch ((d[0], reg))
+                {
+                    case (1, 3):
+                        r.AddRange(Encoding.ASCII.GetBytes(groupSerials[i]));
+                        r.AddRange(BitConverter.GetBytes((uint)groupNodes[i].Length));
+                        break;
+                    case (1, 4): Block(r, Sum(groupNodes[i], d, pos)); break;
+                    case (2, 0): r.Add((byte)nodes[subs[i]].serial_num.Length); r.AddRange(nodes[subs[i]].serial_num); break;
+                    case (2, 2): Block(r, Slice(subs[i], d, pos)); break;
+                    default: return null;
+                }
+            }
+            return r.ToArray();
+        }
+
+        /// <summary>The sum of the slices (see Slice) of meters ns that have data; null when none has.</summary>
+        private float[] Sum(int[] ns, byte[] d, int pos)
+        {
+            float[] sum = null;
+            foreach (int n in ns)
+            {
+                float[] e = Slice(n, d, pos);
+                if (e == null) continue;
+                sum = sum ?? new float[4];
+                for (int i = 0; i < 4; i++) sum[i] += e[i];
+            }
+            return sum;
+        }
+
+        /// <summary>
+        /// Meter n's half-hour slice given by d[pos..pos+2] = month, day, half-hour 0..47, in the
+        /// controller's year or the year before when that slot would start after its now; null when
+        /// the meter has no data for the whole slot or the date is impossible.
+        /// </summary>
+        private float[] Slice(int n, byte[] d, int pos)
+        {
+            int hh = d[pos + 2];
+            MDateTime slot = new MDateTime(Now().year, d[pos], d[pos + 1], (byte)(hh / 2), (byte)(hh % 2 * 30), 0);
+            if (slot.ToDateTime() > Now().ToDateTime()) slot.year--;
+            DateTime from = slot.ToDateTime(); // MinValue for an impossible date: before any data start
+            return Values(n, from, from.AddMinutes(30), start => (1 + hh / 48f) / 2);
+        }
+
+        /// <summary>
+        /// Meter n's E+, E-, R+, R- for the time from..to: rates * n * x(its data start), or null when
+        /// it has no data then: an empty slot, no valid production date (the data start), from before
+        /// the start or to after the controller's now.
+        /// </summary>
+        private float[] Values(int n, DateTime from, DateTime to, Func<DateTime, float> x)
+        {
+            DateTime start = nodes[n].produce_date.ToDateTime();
+            if (nodes[n].node_type == 0 || start == DateTime.MinValue || from < start || to > Now().ToDateTime()) return null;
+            float k = x(start);
+            return Array.ConvertAll(rates, v => v * n * k);
+        }
+
+        /// <summary>Adds an MEpSrez block: length byte 16 + the four floats, or length byte 0 for none.</summary>
+        private static void Block(List<byte> r, float[] e)
+        {
+            r.Add((byte)(e == null ? 0 : 16));
+            if (e != null) foreach (float v in e) r.AddRange(BitConverter.GetBytes(v));
         }
 
         private static bool Same(byte[] pass, byte[] d, int off)
