@@ -93,6 +93,8 @@ namespace SSDUUtil
 				// failing one keep their new values.
 				throw new Exception();
 			}
+			lvArh.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
+			lvArh.Invalidate();
 		}
 		//==============================================================
 		protected override void Dispose(bool disposing)
