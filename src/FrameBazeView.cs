@@ -172,7 +172,7 @@ void tvBaze_MouseDown(object sender, MouseEventArgs e)
 		{
 			// Selecting first lets menu handlers read SelectedNode as the clicked node.
 			tvBaze.SelectedNode=nd;
-			nd.ContextMenuStrip.Show();
+			nd.ContextMenuStrip.Show(cur_pnt);
 		}
 	}
 }

@@ -99,9 +99,8 @@ namespace SSDUUtil
                     if (ssduNodeList.Length == 0) break;
                     n_ii = ii;
                     // k_ii is the last 1-based node index in this block. With 120 nodes the blocks
-                    // are 1..51, 51..101 and 101..120, since the next block starts at ii+50 and
-                    // the range includes k_ii.
-                    k_ii = (ii + 50) > ssduNodeList.Length ? ssduNodeList.Length : ii + 50;
+                    // are 1..50, 51..100 and 101..120, as Read asks for them.
+                    k_ii = (ii + 50 - 1) > ssduNodeList.Length ? ssduNodeList.Length : ii + 50 - 1;
                     wr.OpName = "Пишем узлы c " + n_ii.ToString() + " по " + k_ii.ToString();
 
                     qset2 = new QSetT1((byte)n_ii, (byte)k_ii);
@@ -144,7 +143,7 @@ namespace SSDUUtil
                     {
                         n_ii = (byte)ii;
                         // Node indexes must fit in a byte, so the range ends at 255 at most.
-                        k_ii = (byte)((ii + 50) < 255 ? ii + 50 : 255);
+                        k_ii = (byte)((ii + 50 - 1) < 255 ? ii + 50 - 1 : 255);
                         qset2 = new QSetT1((byte)n_ii, (byte)k_ii);
                         // Only the type field is sent, because a type of 0 is enough to mark a
                         // slot empty.

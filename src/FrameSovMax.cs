@@ -66,27 +66,32 @@ namespace SSDUUtil
 			
 			if (this.comboBoxReadMode.SelectedIndex == 0)
 			{
-				// The 10-second nudge keeps a "To" value that sits exactly on a half-hour from
+				// Counted from the start rounded down to the half-hour, as the read loop starts. The
+				// 10-second nudge keeps a "To" value that sits exactly on a half-hour from
 				// being truncated one slot short by floating division; the +1 counts both ends,
-				// e.g. 00:00..01:00 gives 2+1 = 3 slices.
-				TimeSpan ts = this.dateTimePicker_SrezTo.Value.AddSeconds(10) - this.dateTimePicker_SrezFrom.Value;
+				// e.g. 00:00..01:00 gives 2+1 = 3 slices. An end before the start gives none.
+				DateTime from30 = this.dateTimePicker_SrezFrom.Value;
+				from30 = new DateTime(from30.Year, from30.Month, from30.Day, from30.Hour, 30 * (from30.Minute / 30), 0);
+				TimeSpan ts = this.dateTimePicker_SrezTo.Value.AddSeconds(10) - from30;
 				srezForAllCnt = (int)(ts.TotalMinutes / 30.0);
 				srezForAllCnt += 1;
+				srezForAllCnt = Math.Max(0, srezForAllCnt);
 			}
 			else
 			{
 				int cnt = 0;
 				if (this.checkBoxSovMax_Low.Checked)
 				{
-					// Half-hour slots inside the window, end excluded, so 08:00..11:00 gives 6; an
-					// end earlier than the start gives a negative count here.
-					TimeSpan ts = this.dateTimePicker_LowEnd.Value.TimeOfDay - this.dateTimePicker_LowStart.Value.TimeOfDay;
-					cnt += (int)(ts.TotalMinutes / 30.0);
+					// Half-hour slots inside the window, start included and end excluded, as the
+					// read loop selects them, so 08:00..11:00 gives 6, 08:00..08:20 gives 1 and an
+					// end earlier than the start gives 0.
+					cnt += Math.Max(0, (int)Math.Ceiling(this.dateTimePicker_LowEnd.Value.TimeOfDay.TotalMinutes / 30.0)
+						- (int)Math.Ceiling(this.dateTimePicker_LowStart.Value.TimeOfDay.TotalMinutes / 30.0));
 				}
 				if (this.checkBoxSovMax_High.Checked)
 				{
-					TimeSpan ts = this.dateTimePicker_HighEnd.Value.TimeOfDay - this.dateTimePicker_HighStart.Value.TimeOfDay;
-					cnt += (int)(ts.TotalMinutes / 30.0);
+					cnt += Math.Max(0, (int)Math.Ceiling(this.dateTimePicker_HighEnd.Value.TimeOfDay.TotalMinutes / 30.0)
+						- (int)Math.Ceiling(this.dateTimePicker_HighStart.Value.TimeOfDay.TotalMinutes / 30.0));
 				}
 				// Whole days from the first day through the end of the last day, so 1 to 3 March
 				// gives 3 days; each day contributes cnt slices, e.g. 8:00-11:00 and 18:00-21:00

@@ -21,8 +21,10 @@ namespace SSDUUtil
         {
             int cIndx = offset;
             byte len = stream[cIndx++];
-            // Returns 17 for a valid block: one length byte plus 16 data bytes.
-            cIndx += FromStream(stream, cIndx, len);
+            // Returns 17 for a valid block: one length byte plus 16 data bytes; a block of any
+            // other length is skipped whole.
+            FromStream(stream, cIndx, len);
+            cIndx += len;
             return (cIndx - offset);
         }
 

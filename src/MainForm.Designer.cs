@@ -272,7 +272,7 @@ namespace SSDUUtil
             // 
             this.mnuBtnClear.Image = global::SSDUUtil.Properties.Resources.send;
             this.mnuBtnClear.Name = "mnuBtnClear";
-            this.mnuBtnClear.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+            this.mnuBtnClear.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.E)));
             this.mnuBtnClear.Size = new System.Drawing.Size(220, 22);
             this.mnuBtnClear.Text = "Стереть";
             this.mnuBtnClear.Click += new System.EventHandler(this.BtnClear_Click);

@@ -339,7 +339,6 @@ namespace SSDUUtil
                         // пробуем сменить пароль
                         if (ssduDrv.GetSSDU(TypePrmSSDU.tpssChangePassword, TypeActSSDU.actWrite, data) == null)
                         {
-                            MessageBox.Show("Не удалось изменить пароли!");
                             throw new Exception();
                         }
 
@@ -350,7 +349,7 @@ namespace SSDUUtil
                     }
                     catch
                     {
-
+                        MessageBox.Show("Не удалось изменить пароли!");
                     }
                 }
                 this.Disconnect();

@@ -604,13 +604,13 @@ namespace SSDUUtil
         public int ToStream(ushort mask, byte[] stream, int offset)
         {
             // The slot sizes must match FromStream exactly, or every field after the mismatch is
-            // shifted. The length byte is the string length cast to a byte.
+            // shifted. The length byte is the string length, cut to the slot size.
             int d = offset;
             if ((mask & 1) == 1)
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)ApnLoginPassword.Length;
+                    stream[d] = (byte)Math.Min(ApnLoginPassword.Length, 100);
                     // Only Length characters are copied. The rest of the slot keeps whatever the
                     // buffer held before.
                     System.Text.Encoding.ASCII.GetBytes(ApnLoginPassword, 0, stream[d], stream, d + 1);
@@ -624,7 +624,7 @@ namespace SSDUUtil
                     // The length and the encryption type are packed into one byte. For example, a
                     // length of 20 with SecTypeSMTP 1 gives 0x14 | 0x40 = 0x54. Only the low 6
                     // bits are used as the length when copying the bytes.
-                    stream[d] = (byte)(SMTP_Server.Length | (SecTypeSMTP << 6));
+                    stream[d] = (byte)(Math.Min(SMTP_Server.Length, 50) | (SecTypeSMTP << 6));
                     System.Text.Encoding.ASCII.GetBytes(SMTP_Server, 0, stream[d]&0x3F, stream, d + 1);
                 }
                 d += 1 + 50;
@@ -633,7 +633,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)Login.Length;
+                    stream[d] = (byte)Math.Min(Login.Length, 50);
                     System.Text.Encoding.ASCII.GetBytes(Login, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 50;
@@ -642,7 +642,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)Password.Length;
+                    stream[d] = (byte)Math.Min(Password.Length, 30);
                     System.Text.Encoding.ASCII.GetBytes(Password, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 30;
@@ -651,7 +651,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)Sender.Length;
+                    stream[d] = (byte)Math.Min(Sender.Length, 60);
                     System.Text.Encoding.ASCII.GetBytes(Sender, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 60;
@@ -660,7 +660,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)Recepient1.Length;
+                    stream[d] = (byte)Math.Min(Recepient1.Length, 60);
                     System.Text.Encoding.ASCII.GetBytes(Recepient1, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 60;
@@ -669,7 +669,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)Recepient2.Length;
+                    stream[d] = (byte)Math.Min(Recepient2.Length, 60);
                     System.Text.Encoding.ASCII.GetBytes(Recepient2, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 60;
@@ -678,7 +678,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)Recepient3.Length;
+                    stream[d] = (byte)Math.Min(Recepient3.Length, 60);
                     System.Text.Encoding.ASCII.GetBytes(Recepient3, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 60;
@@ -687,7 +687,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)NTP_Server.Length;
+                    stream[d] = (byte)Math.Min(NTP_Server.Length, 50);
                     System.Text.Encoding.ASCII.GetBytes(NTP_Server, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 50;
@@ -705,7 +705,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)FTP_Server.Length;
+                    stream[d] = (byte)Math.Min(FTP_Server.Length, 50);
                     System.Text.Encoding.ASCII.GetBytes(FTP_Server, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 50;
@@ -714,7 +714,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)FTP_User.Length;
+                    stream[d] = (byte)Math.Min(FTP_User.Length, 50);
                     System.Text.Encoding.ASCII.GetBytes(FTP_User, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 50;
@@ -723,7 +723,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)FTP_Pass.Length;
+                    stream[d] = (byte)Math.Min(FTP_Pass.Length, 30);
                     System.Text.Encoding.ASCII.GetBytes(FTP_Pass, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 30;
@@ -732,7 +732,7 @@ namespace SSDUUtil
             {
                 if (stream != null)
                 {
-                    stream[d] = (byte)FTP_Dir.Length;
+                    stream[d] = (byte)Math.Min(FTP_Dir.Length, 50);
                     System.Text.Encoding.ASCII.GetBytes(FTP_Dir, 0, stream[d], stream, d + 1);
                 }
                 d += 1 + 50;

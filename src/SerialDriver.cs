@@ -83,9 +83,9 @@ namespace SSDUUtil
         {
             if (Param.GetType() == typeof(QRS232))
             {
-                // Serial drivers are never reused: a previous serial driver is always closed and
+                // Serial drivers are never reused: a previous driver is always closed and
                 // replaced, even when its settings match.
-                if (oldDriver != null && oldDriver.GetType() == typeof(ComDrv))
+                if (oldDriver != null)
                 {
                     oldDriver.CloseDriver();
                 }
@@ -105,6 +105,10 @@ namespace SSDUUtil
                         return oldDriver;
                     }
                 }
+                else if (oldDriver != null)
+                {
+                    oldDriver.CloseDriver();
+                }
                 return new MdmDrv();
             }
             else if (Param.GetType() == typeof(QTCP))
@@ -119,6 +123,10 @@ namespace SSDUUtil
                     {
                         return oldDriver;
                     }
+                }
+                else if (oldDriver != null)
+                {
+                    oldDriver.CloseDriver();
                 }
                 return new TcpDrv();
             }

@@ -126,7 +126,7 @@ namespace SSDUUtil
 
         public override bool isOpen()
         {
-            return tcpClient.Connected;
+            return tcpClient != null && tcpClient.Connected;
         }
 
         #region [private Transmit]

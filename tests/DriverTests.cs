@@ -67,6 +67,17 @@ namespace SSDUUtil.Tests
         }
 
         [Fact]
+        public void OtherLinkKindClosesOldDriverAndNewDriverIsNotOpen()
+        {
+            SSDUDrv drv = Connect(port, 1);
+            SerialDriver tcp = (SerialDriver)typeof(SSDUDrv).GetField("driver", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(drv);
+            Assert.True(tcp.isOpen());
+            Assert.False(drv.Connect(new QGSM("/tmp/noSSDUport", 9600, System.IO.Ports.Parity.None, System.IO.Ports.StopBits.One, 1000, "1", true, 30, false, 1, 1)));
+            Assert.False(tcp.isOpen());
+            Assert.False(SerialDriver.GetDriver(null, new QTCP("127.0.0.1", (ushort)port, 50, 1000, 1, 1)).isOpen());
+        }
+
+        [Fact]
         public void DeadPeerIsTriedErrCntTimes()
         {
             TcpListener dead = new TcpListener(IPAddress.Loopback, 0);
@@ -116,6 +127,21 @@ namespace SSDUUtil.Tests
                     // следующая смена требует нового пароля
                     Ui.Call(form, "mnuBtnChangePass_Click");
                     Assert.Equal(2, ui.Messages.Count);
+
+                    // связь сброшена контроллером: исключение драйвера тоже сообщается
+                    TcpListener reset = new TcpListener(IPAddress.Loopback, 0);
+                    reset.Start();
+                    new Thread(() =>
+                    {
+                        Socket s = reset.AcceptSocket();
+                        s.LingerState = new LingerOption(true, 0);
+                        s.Close();
+                    }) { IsBackground = true }.Start();
+                    SetConnection(form, ((IPEndPoint)reset.LocalEndpoint).Port, 1000);
+                    Ui.Call(form, "mnuBtnChangePass_Click");
+                    Assert.Equal(3, ui.Messages.Count);
+                    Assert.Equal("12345678", drv.AdminPass);
+                    reset.Stop();
                 }
             }
         }

@@ -89,6 +89,11 @@ namespace SSDUUtil.Tests
             Assert.Equal(new[] { "Data report: 2026.02.01 00:00:00" }, Texts(ssdu.Nodes[2].Nodes));
             Assert.EndsWith("20260201_000000.csv", (string)ssdu.Nodes[2].Nodes[0].Tag);
             Assert.Equal("002;3010000012;нет данных;;;", File.ReadAllLines((string)ssdu.Nodes[1].Nodes[0].Tag, Encoding.Default)[3]);
+
+            // блок другой длины пропускается целиком, показания -1
+            MEpSrez srez = new MEpSrez();
+            Assert.Equal(9, srez.FromStream(new byte[] { 8, 1, 2, 3, 4, 5, 6, 7, 8 }, 0));
+            Assert.Equal(new float[] { -1, -1, -1, -1 }, srez.srezE);
         }
 
         [Fact]
@@ -162,7 +167,8 @@ namespace SSDUUtil.Tests
             DateTime yesterday = DateTime.Today.AddDays(-1);
             DateTimePicker from = (DateTimePicker)Ui.Find(sov, "dateTimePicker_SrezFrom");
             from.Value = yesterday;
-            ((DateTimePicker)Ui.Find(sov, "dateTimePicker_SrezTo")).Value = yesterday.AddHours(13);
+            DateTimePicker to = (DateTimePicker)Ui.Find(sov, "dateTimePicker_SrezTo");
+            to.Value = yesterday.AddHours(13);
             string[][] Rows() => lv.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
 
             // совмещенные максимумы (по умолчанию): 08:00-11:00 и 18:00-21:00, мощность (удвоенная энергия получаса)
@@ -198,6 +204,23 @@ namespace SSDUUtil.Tests
             {
                 File.Delete(file);
             }
+
+            // начало не на получасе (12:20 читается с 12:00), затем конец раньше начала
+            from.Value = yesterday.AddHours(12).AddMinutes(20);
+            Ui.Call(form, "BtnRead_Click");
+            Assert.Equal(new[] { "12:00", "12:30", "13:00" }, Rows().Where(r => r.Length == 3).Select(r => r[1]));
+            to.Value = yesterday.AddHours(10);
+            Ui.Call(form, "BtnRead_Click");
+            Assert.Empty(lv.Items);
+
+            // утреннее окно короче получаса (08:00-08:20) дает один срез 08:00
+            ((ComboBox)Ui.Find(sov, "comboBoxReadMode")).SelectedIndex = 1;
+            ((CheckBox)Ui.Find(sov, "checkBoxSovMax_High")).Checked = false;
+            DateTimePicker lowEnd = (DateTimePicker)Ui.Find(sov, "dateTimePicker_LowEnd");
+            lowEnd.Value = lowEnd.Value.Date.AddHours(8).AddMinutes(20);
+            from.Value = yesterday;
+            Ui.Call(form, "BtnRead_Click");
+            Assert.Equal(new[] { "08:00" }, Rows().Where(r => r.Length == 3).Select(r => r[1]));
             Assert.Empty(ui.Messages);
         }
     }
