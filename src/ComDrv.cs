@@ -110,10 +110,10 @@ namespace SSDUUtil
     {
         transmit(buf, 0, cnt);
         // The request must hold at least 8 bytes here, or reading buf[7] throws.
-        if (buf[1] != (byte)2)
+        if (buf[1] != (byte)TypeFunc.fSSDUPrmEX)
             return receive(tm_out, subByteTmOut);
         // Обработка ответа на запись в ХОСТ
-        if (buf[7] == (byte)0x06)
+        if (buf[7] == 0x06)
             return new byte[0];
         // Принимаем первые 4 байта
         byte[] rb1 = receive(tm_out, subByteTmOut, 4);

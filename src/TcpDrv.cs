@@ -261,7 +261,7 @@ namespace SSDUUtil
 
             // Byte 1 of the request selects the reply handling; any value other than 2 takes
             // whatever arrives as one reply.
-            if (buf[1] != 2) // Function not Read
+            if (buf[1] != (byte)TypeFunc.fSSDUPrmEX) // Function not Read
             {
                 return Receive(tmout, subByteTmOut);
             }

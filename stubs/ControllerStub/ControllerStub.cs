@@ -155,13 +155,13 @@ namespace SSDUUtil.Stubs
             byte[] ans;
             try
             {
-                lock (sync) ans = req[1] == 2 ? Handle((TypePrmSSDU)req[6], (TypeActSSDU)req[7], data) : null;
+                lock (sync) ans = req[1] == (byte)TypeFunc.fSSDUPrmEX ? Handle((TypePrmSSDU)req[6], (TypeActSSDU)req[7], data) : null;
             }
             catch { ans = null; }
             if (ans != null && ans.Length + 6 > 0xFFFF) ans = null;
             byte[] r = new byte[6 + (ans?.Length ?? 0)];
             r[0] = req[0];
-            r[1] = 2;
+            r[1] = (byte)TypeFunc.fSSDUPrmEX;
             r[2] = (byte)r.Length;
             r[3] = (byte)(r.Length >> 8);
             r[4] = req[6];
