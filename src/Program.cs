@@ -334,8 +334,7 @@ namespace SSDUUtil
         */
         public string ApnLoginPassword;
         /// <summary>
-        /// The IDX_ values are the mask bits that FromStream and ToStream test for each field. They
-        /// must stay equal to the literals used there.
+        /// The IDX_ values are the mask bits that FromStream and ToStream test for each field.
         /// </summary>
         public static ushort IDX_APN = 1;
         /*!
@@ -473,7 +472,7 @@ namespace SSDUUtil
             // stream the fields are left as they are and only the size is counted. With all 14
             // bits set the size is 715 bytes.
             int d = offset;
-            if ((mask & 1) == 1)
+            if ((mask & IDX_APN) == IDX_APN)
             {
                 if (stream != null)
                 {
@@ -483,7 +482,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 100;
             }
-            if ((mask & 2) == 2)
+            if ((mask & IDX_SMTP_SRV) == IDX_SMTP_SRV)
             {
                 if (stream != null)
                 {
@@ -494,7 +493,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 4) == 4)
+            if ((mask & IDX_SMTP_LOG) == IDX_SMTP_LOG)
             {
                 if (stream != null)
                 {
@@ -502,7 +501,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 8) == 8)
+            if ((mask & IDX_SMTP_PAS) == IDX_SMTP_PAS)
             {
                 if (stream != null)
                 {
@@ -510,7 +509,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 30;
             }
-            if ((mask & 16) == 16)
+            if ((mask & IDX_SMTP_SENDER) == IDX_SMTP_SENDER)
             {
                 if (stream != null)
                 {
@@ -518,7 +517,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 32) == 32)
+            if ((mask & IDX_SMTP_REC1) == IDX_SMTP_REC1)
             {
                 if (stream != null)
                 {
@@ -526,7 +525,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 64) == 64)
+            if ((mask & IDX_SMTP_REC2) == IDX_SMTP_REC2)
             {
                 if (stream != null)
                 {
@@ -534,7 +533,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 128) == 128)
+            if ((mask & IDX_SMTP_REC3) == IDX_SMTP_REC3)
             {
                 if (stream != null)
                 {
@@ -542,7 +541,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 256) == 256)
+            if ((mask & IDX_NTP_SRV) == IDX_NTP_SRV)
             {
                 if (stream != null)
                 {
@@ -550,7 +549,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 512) == 512)
+            if ((mask & IDX_TCP_PORT) == IDX_TCP_PORT)
             {
                 if (stream != null)
                 {
@@ -560,7 +559,7 @@ namespace SSDUUtil
                 }
                 d += 2;
             }
-            if ((mask & 1024) == 1024)
+            if ((mask & IDX_FTP_SRV) == IDX_FTP_SRV)
             {
                 if (stream != null)
                 {
@@ -568,7 +567,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 2048) == 2048)
+            if ((mask & IDX_FTP_USR) == IDX_FTP_USR)
             {
                 if (stream != null)
                 {
@@ -576,7 +575,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 4096) == 4096)
+            if ((mask & IDX_FTP_PAS) == IDX_FTP_PAS)
             {
                 if (stream != null)
                 {
@@ -584,7 +583,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 30;
             }
-            if ((mask & 8192) == 8192)
+            if ((mask & IDX_FTP_DIR) == IDX_FTP_DIR)
             {
                 if (stream != null)
                 {
@@ -606,7 +605,7 @@ namespace SSDUUtil
             // The slot sizes must match FromStream exactly, or every field after the mismatch is
             // shifted. The length byte is the string length, cut to the slot size.
             int d = offset;
-            if ((mask & 1) == 1)
+            if ((mask & IDX_APN) == IDX_APN)
             {
                 if (stream != null)
                 {
@@ -617,7 +616,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 100;
             }
-            if ((mask & 2) == 2)
+            if ((mask & IDX_SMTP_SRV) == IDX_SMTP_SRV)
             {
                 if (stream != null)
                 {
@@ -629,7 +628,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 4) == 4)
+            if ((mask & IDX_SMTP_LOG) == IDX_SMTP_LOG)
             {
                 if (stream != null)
                 {
@@ -638,7 +637,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 8) == 8)
+            if ((mask & IDX_SMTP_PAS) == IDX_SMTP_PAS)
             {
                 if (stream != null)
                 {
@@ -647,7 +646,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 30;
             }
-            if ((mask & 16) == 16)
+            if ((mask & IDX_SMTP_SENDER) == IDX_SMTP_SENDER)
             {
                 if (stream != null)
                 {
@@ -656,7 +655,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 32) == 32)
+            if ((mask & IDX_SMTP_REC1) == IDX_SMTP_REC1)
             {
                 if (stream != null)
                 {
@@ -665,7 +664,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 64) == 64)
+            if ((mask & IDX_SMTP_REC2) == IDX_SMTP_REC2)
             {
                 if (stream != null)
                 {
@@ -674,7 +673,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 128) == 128)
+            if ((mask & IDX_SMTP_REC3) == IDX_SMTP_REC3)
             {
                 if (stream != null)
                 {
@@ -683,7 +682,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 60;
             }
-            if ((mask & 256) == 256)
+            if ((mask & IDX_NTP_SRV) == IDX_NTP_SRV)
             {
                 if (stream != null)
                 {
@@ -692,7 +691,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 512) == 512)
+            if ((mask & IDX_TCP_PORT) == IDX_TCP_PORT)
             {
                 if (stream != null)
                 {
@@ -701,7 +700,7 @@ namespace SSDUUtil
                 }
                 d += 2;
             }
-            if ((mask & 1024) == 1024)
+            if ((mask & IDX_FTP_SRV) == IDX_FTP_SRV)
             {
                 if (stream != null)
                 {
@@ -710,7 +709,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 2048) == 2048)
+            if ((mask & IDX_FTP_USR) == IDX_FTP_USR)
             {
                 if (stream != null)
                 {
@@ -719,7 +718,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 50;
             }
-            if ((mask & 4096) == 4096)
+            if ((mask & IDX_FTP_PAS) == IDX_FTP_PAS)
             {
                 if (stream != null)
                 {
@@ -728,7 +727,7 @@ namespace SSDUUtil
                 }
                 d += 1 + 30;
             }
-            if ((mask & 8192) == 8192)
+            if ((mask & IDX_FTP_DIR) == IDX_FTP_DIR)
             {
                 if (stream != null)
                 {
