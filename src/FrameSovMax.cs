@@ -307,17 +307,17 @@ namespace SSDUUtil
 				srezForAll[idxSrezAll].srezTime = new DateTime(srezTime.Year, srezTime.Month, srezTime.Day, srezTime.Hour, 30 * (srezTime.Minute / 30), 0);
 				if (isserezSovmLow)
 				{
-					srezForAll[idxSrezAll].srezType = typE.SovmLow;
+					srezForAll[idxSrezAll].srezType = TypeSovMax.SovmLow;
 				}
 				else if (isserezSovmHigh)
 				{
-					srezForAll[idxSrezAll].srezType = typE.SovmHigh;
+					srezForAll[idxSrezAll].srezType = TypeSovMax.SovmHigh;
 				}
 				else
 				{
 					// Range mode marks every slice with the default type, so no peak label is
 					// shown for it.
-					srezForAll[idxSrezAll].srezType = default(typE);
+					srezForAll[idxSrezAll].srezType = TypeSovMax.SovmNone;
 				}//if
 
 				srezForAll[idxSrezAll].grEpList = new MGrEpSrez[grEpCfg.Length];
@@ -498,8 +498,8 @@ namespace SSDUUtil
 					ListViewItem item = new ListViewItem("          :..........");
 					item.SubItems.Add(this.srezForAll[idxsrez].srezTime.ToString("HH:mm"));
 					String ss = "";
-					if (this.srezForAll[idxsrez].srezType == typE.SovmLow) ss += "[Утр.Макс.]";
-					if (this.srezForAll[idxsrez].srezType == typE.SovmHigh) ss += "[Веч.Макс.]";
+					if (this.srezForAll[idxsrez].srezType == TypeSovMax.SovmLow) ss += "[Утр.Макс.]";
+					if (this.srezForAll[idxsrez].srezType == TypeSovMax.SovmHigh) ss += "[Веч.Макс.]";
 					item.SubItems.Add(ss);
 					this.listViewSrezE.Items.Add(item);
 				} else
@@ -512,8 +512,8 @@ namespace SSDUUtil
 					ListViewItem item = new ListViewItem(this.srezForAll[idxsrez].srezTime.ToString("yyyy.MM.dd"));
 					item.SubItems.Add(this.srezForAll[idxsrez].srezTime.ToString("HH:mm"));
 					String ss = "";
-					if (this.srezForAll[idxsrez].srezType == typE.SovmLow) ss += "[Утр.Макс.]";
-					if (this.srezForAll[idxsrez].srezType == typE.SovmHigh) ss += "[Веч.Макс.]";
+					if (this.srezForAll[idxsrez].srezType == TypeSovMax.SovmLow) ss += "[Утр.Макс.]";
+					if (this.srezForAll[idxsrez].srezType == TypeSovMax.SovmHigh) ss += "[Веч.Макс.]";
 					item.SubItems.Add(ss);
 					this.listViewSrezE.Items.Add(item);
 				}//if

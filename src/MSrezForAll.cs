@@ -5,7 +5,7 @@ namespace SSDUUtil
     /// <summary>
     /// Тип совмещенного максимума
     /// </summary>
-    public enum typE
+    public enum TypeSovMax
     {
         SovmNone,
         SovmLow,
@@ -23,7 +23,7 @@ namespace SSDUUtil
         /// <summary>
         /// Тип осреднения 0 - 1 , 1-минутки, 2-часовки
         /// </summary>
-        public typE srezType;
+        public TypeSovMax srezType;
         /// <summary>
         /// Осреднения на все группы датчиков
         /// </summary>
@@ -34,8 +34,7 @@ namespace SSDUUtil
         /// </summary>
         public MSrezForAll()
         {
-            // Type 0 means the first averaging kind in the list above.
-            srezType = 0;
+            srezType = TypeSovMax.SovmNone;
             srezTime = new DateTime();
         }
     }
