@@ -25,8 +25,8 @@ namespace SSDUUtil
             rd.OpName = "Читаем список узлов";
             lbNodeList.Items.Clear();
             ssduNodeList = new MNodeCfgGS[0];
-            QSet qset2;
-            QSet qset3;
+            QSet qsNode;
+            QSet qsMask;
             Byte[] bytes;
             int pos;
             MNodeCfgGS mnd;
@@ -35,15 +35,15 @@ namespace SSDUUtil
 
             for (int ii = 1; ii < 255; ii += 50)
             {
-                // Asks for node indexes ii..ii+49 (1-50, 51-100, ... 201-250); the top is capped
-                // at 255, though with a step of 50 the cap is never reached.
-                qset2 = new QSetT1((byte)ii, (byte)(((ii + 50) > 255) ? 255 : (ii + 50 - 1)));
-                qset3 = new QSetT6(msk);
+                // Asks for node indexes ii..ii+49 (1-50, 51-100, ... 201-250); the last block,
+                // 251-255, is capped at 255.
+                qsNode = new QSetT1((byte)ii, (byte)(((ii + 50) > 255) ? 255 : (ii + 50 - 1)));
+                qsMask = new QSetT6(msk);
                 // Calling SendToStream with a null buffer only returns the encoded size, so the
                 // request buffer is sized first and then filled: the range header, then the field
                 // mask.
-                bytes = new Byte[qset2.SendToStream(null, 0) + qset3.SendToStream(null, 0)];
-                qset3.SendToStream(bytes, qset2.SendToStream(bytes, 0));
+                bytes = new Byte[qsNode.SendToStream(null, 0) + qsMask.SendToStream(null, 0)];
+                qsMask.SendToStream(bytes, qsNode.SendToStream(bytes, 0));
                 bytes = rd.GetSSDU(TypePrmSSDU.tpssConfigNode, TypeActSSDU.actRead, bytes);
                 pos = 0;
                 mnd = new MNodeCfgGS();
@@ -82,8 +82,8 @@ namespace SSDUUtil
             wr.OpName = "Переходим в режим конфигурации";
             if (wr.SetConfMode())
             {
-                QSet qset2;
-                QSet qset3;
+                QSet qsNode;
+                QSet qsMask;
                 Byte[] bytes;
                 int pos;
                 int n_ii;
@@ -103,17 +103,17 @@ namespace SSDUUtil
                     k_ii = (ii + 50 - 1) > ssduNodeList.Length ? ssduNodeList.Length : ii + 50 - 1;
                     wr.OpName = "Пишем узлы c " + n_ii.ToString() + " по " + k_ii.ToString();
 
-                    qset2 = new QSetT1((byte)n_ii, (byte)k_ii);
-                    qset3 = new QSetT6(msk);
+                    qsNode = new QSetT1((byte)n_ii, (byte)k_ii);
+                    qsMask = new QSetT6(msk);
                     mnd = new MNodeCfgGS();
 
                     // The buffer holds the range header, the mask, and one record per node in the
                     // range. GetCount is assumed to match k_ii-n_ii+1, the number of records the
                     // loop below writes.
-                    bytes = new Byte[qset2.SendToStream(null, 0) + qset3.SendToStream(null, 0) + qset2.GetCount() * mnd.ToStream(msk, null, 0)];
+                    bytes = new Byte[qsNode.SendToStream(null, 0) + qsMask.SendToStream(null, 0) + qsNode.GetCount() * mnd.ToStream(msk, null, 0)];
 
-                    pos = qset2.SendToStream(bytes, 0);
-                    pos += qset3.SendToStream(bytes, pos);
+                    pos = qsNode.SendToStream(bytes, 0);
+                    pos += qsMask.SendToStream(bytes, pos);
 
                     for (int jj = n_ii; jj <= k_ii; jj++)
                     {
@@ -144,18 +144,18 @@ namespace SSDUUtil
                         n_ii = (byte)ii;
                         // Node indexes must fit in a byte, so the range ends at 255 at most.
                         k_ii = (byte)((ii + 50 - 1) < 255 ? ii + 50 - 1 : 255);
-                        qset2 = new QSetT1((byte)n_ii, (byte)k_ii);
+                        qsNode = new QSetT1((byte)n_ii, (byte)k_ii);
                         // Only the type field is sent, because a type of 0 is enough to mark a
                         // slot empty.
-                        QSet qset3e = new QSetT6(MNodeCfgGS.NODE_TYPE);
+                        QSet qsMaskEmp = new QSetT6(MNodeCfgGS.NODE_TYPE);
 
                         wr.OpName = "Стираем узлы с " + n_ii.ToString() + " по " + k_ii.ToString();
 
-                        bytes = new Byte[qset2.SendToStream(null, 0) + qset3e.SendToStream(null, 0) + qset2.GetCount() * emp.ToStream(MNodeCfgGS.NODE_TYPE, null, 0)];
-                        pos = qset2.SendToStream(bytes, 0);
-                        pos += qset3e.SendToStream(bytes, pos);
+                        bytes = new Byte[qsNode.SendToStream(null, 0) + qsMaskEmp.SendToStream(null, 0) + qsNode.GetCount() * emp.ToStream(MNodeCfgGS.NODE_TYPE, null, 0)];
+                        pos = qsNode.SendToStream(bytes, 0);
+                        pos += qsMaskEmp.SendToStream(bytes, pos);
 
-                        for (int jj = 0; jj < qset2.GetCount(); jj ++)
+                        for (int jj = 0; jj < qsNode.GetCount(); jj ++)
                         {
                             pos += emp.ToStream(MNodeCfgGS.NODE_TYPE, bytes, pos);
                         }

@@ -131,22 +131,22 @@ namespace SSDUUtil
 
         public override void Read(SSDUDrv rd)
         {
-            QSet mask, sets;
+            QSet qsNode, qsMask;
             byte[] sendBuf, recvBuf;
             int len, i, j;
             string str;
 
             rd.OpName = "Сверяем з/н ССДУ";
 
-            // The first request reads the device's own configuration record with node 4095 and all
-            // fields. This supplies the serial number that decides whether the node list must be
+            // The first request reads the device's own configuration record, node 0, with the field
+            // mask 4095. This supplies the serial number that decides whether the node list must be
             // reloaded.
-            mask = new QSetT0(0);
-            sets = new QSetT6(4095);
-            sendBuf = new byte[mask.SendToStream(null, 0) + sets.SendToStream(null, 0)];
+            qsNode = new QSetT0(0);
+            qsMask = new QSetT6(4095);
+            sendBuf = new byte[qsNode.SendToStream(null, 0) + qsMask.SendToStream(null, 0)];
 
-            len = mask.SendToStream(sendBuf, 0);
-            sets.SendToStream(sendBuf, len);
+            len = qsNode.SendToStream(sendBuf, 0);
+            qsMask.SendToStream(sendBuf, len);
 
             //Читаем текущий серийный номер ССДУ
             recvBuf = rd.GetSSDU(TypePrmSSDU.tpssConfigNode, TypeActSSDU.actRead, sendBuf);
@@ -168,14 +168,14 @@ namespace SSDUUtil
                 //Читаем текущие сетевые адреса узлов
                 for (i = 1; i < 255; i += 65)
                 {
-                    mask = new QSetT1((byte)i, (byte)(i + 65 > 255
+                    qsNode = new QSetT1((byte)i, (byte)(i + 65 > 255
                                                             ? 255
                                                             : i + 65 - 1));
 
-                    sets = new QSetT6((ushort)(MNodeCfgGS.NODE_TYPE + MNodeCfgGS.NET_ADR + MNodeCfgGS.SERIAL_NUM));
-                    sendBuf = new byte[mask.SendToStream(null, 0) + sets.SendToStream(null, 0)];
+                    qsMask = new QSetT6((ushort)(MNodeCfgGS.NODE_TYPE + MNodeCfgGS.NET_ADR + MNodeCfgGS.SERIAL_NUM));
+                    sendBuf = new byte[qsNode.SendToStream(null, 0) + qsMask.SendToStream(null, 0)];
 
-                    sets.SendToStream(sendBuf, mask.SendToStream(sendBuf, 0));
+                    qsMask.SendToStream(sendBuf, qsNode.SendToStream(sendBuf, 0));
                     recvBuf = rd.GetSSDU(TypePrmSSDU.tpssConfigNode, TypeActSSDU.actRead, sendBuf);
 
                     //Разбираем ответ
