@@ -208,11 +208,9 @@ void mnuDelSSDU_Click(object sender, EventArgs e)
 
 void mnuDelArhiv_Click(object sender, EventArgs e)
 {
-	int n=0;
 	while(tvBaze.SelectedNode.Nodes.Count!=0)
 	{
 		delNode(tvBaze.SelectedNode.Nodes[0]);
-		n++;
 	}
 }
 void delOneArhiv_Click(object sender, EventArgs e)

@@ -927,7 +927,7 @@ namespace SSDUUtil
                         // This reverses the packing done in Write: (0x24 & 0xF0) >> 4 = 2, which
                         // selects the third item. A nibble above 2 is not a valid index into the
                         // three items, so SelectedIndex throws and the catch below absorbs it.
-                        cbNetType.SelectedIndex = (byte)((cfg.type_mod & 0xF0) >> 4);
+                        cbNetType.SelectedIndex = (cfg.type_mod & 0xF0) >> 4;
                     }
                     else
                     {

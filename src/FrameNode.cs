@@ -332,8 +332,7 @@ namespace SSDUUtil
 
             for (int j = 0; j < NodeList.Items.Count; j++)
             {
-                string dd = NodeList.Items[j].ToString();
-                string[] s = dd.Split(new char[]{':'});
+                string[] s = NodeList.Items[j].ToString().Split(new char[]{':'});
 
                 // Each cell is "| " plus 5 characters, so it lines up with a "+------" segment of
                 // the border. For example, node "007" becomes "7", then "  7", then "  7  ".

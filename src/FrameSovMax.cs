@@ -56,7 +56,7 @@ namespace SSDUUtil
 			float ver = rd.GetSoftVerFlt();
 			// Older firmware does not answer these requests, so reading stops here with the table
 			// left as it was cleared.
-			if (ver < (float)3.025F)
+			if (ver < 3.025F)
 			{
 				MessageBox.Show("Недоступно в данной версии ССДУ!!!");
 				return;
@@ -198,7 +198,7 @@ namespace SSDUUtil
 					int to = from + 10;
 					if (to >= grEpCfg[idxgr].subEpCfg.Length)
 					{
-						to = (int)grEpCfg[idxgr].subEpCfg.Length - 1;
+						to = grEpCfg[idxgr].subEpCfg.Length - 1;
 					}//if
 					if (from > to || to > 255)
 					{
@@ -248,9 +248,7 @@ namespace SSDUUtil
 				this.listBoxDbg.Items.Add(s);
 				for (int idx = 0; idx < grEpCfg[idxgr].subEpCfg.Length; idx++)
 				{
-					String sb;
-					sb = BitConverter.ToString(grEpCfg[idxgr].subEpCfg[idx].serNum, 0) + "";
-					this.listBoxDbg.Items.Add("   " + sb);
+					this.listBoxDbg.Items.Add("   " + BitConverter.ToString(grEpCfg[idxgr].subEpCfg[idx].serNum, 0));
 				}//for idx
 			}//for idxgr
 			
@@ -376,7 +374,7 @@ namespace SSDUUtil
 						int to = from + 10;
 						if (to >= grEpCfg[idxgr].subEpCfg.Length)
 						{
-							to = (int)grEpCfg[idxgr].subEpCfg.Length - 1;
+							to = grEpCfg[idxgr].subEpCfg.Length - 1;
 						}//if
 						if (from > to || to > 255)
 						{

@@ -105,8 +105,7 @@ namespace SSDUUtil
 			}
 			catch
 			{
-				DateTime dt=new DateTime();
-				return dt;
+				return new DateTime();
 			}
 		}
 		public static MDateTime Now()

@@ -67,7 +67,7 @@ namespace SSDUUtil
 		/// </summary>
 		public string GetSoftVer()
 		{
-			return (((float)SoftVer+100d)/100d).ToString("0.00");
+			return ((SoftVer+100d)/100d).ToString("0.00");
 		}
 		public override string ToString()
 		{

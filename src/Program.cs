@@ -315,7 +315,7 @@ namespace SSDUUtil
                case 5 : return ToStrings(num)[parity];
                case 6 : return num_stop.ToString();
                // время интервала при длинной передачи
-               case 7 : return ((UInt16)(time_interval & 0x7FFF)).ToString();
+               case 7 : return (time_interval & 0x7FFF).ToString();
             }
            
             return "";

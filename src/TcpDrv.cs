@@ -49,7 +49,7 @@ namespace SSDUUtil
                 tcpClient = new TcpClient();
                 try
                 {
-                    iAsRes = tcpClient.BeginConnect(srp.IpAdr, (int)srp.TcpPort, new AsyncCallback(ConnectCallback), tcpClient);
+                    iAsRes = tcpClient.BeginConnect(srp.IpAdr, srp.TcpPort, new AsyncCallback(ConnectCallback), tcpClient);
                     int time = Environment.TickCount;
                     // TickCount differences stay correct across its wraparound because the
                     // subtraction is in int arithmetic.
