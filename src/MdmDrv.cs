@@ -155,7 +155,7 @@ namespace SSDUUtil
             }
             return false;
         }
-        void sysTimer_Tick(object arg0, EventArgs arg1)
+        void sysTimer_Tick(object sender, EventArgs e)
         {
             // The timer is stopped during the tick so a slow CloseDriver cannot overlap with the
             // next tick.
