@@ -111,7 +111,7 @@ namespace SSDUUtil {
             NetAdr = net_adr;
         }
         /// <summary>
-        /// Phone, host and port strings compare by value with ordinal string equality.
+        /// Host and port compare by value, the host with ordinal string equality.
         /// </summary>
         public override bool Compare(QSerialParam par) {
             return base.Compare(par) && (((QTCP)par).IpAdr == IpAdr && ((QTCP)par).TcpPort == TcpPort &&
