@@ -15,10 +15,10 @@ namespace SSDUUtil
 		/// <summary>
 		/// Reads 3 bytes: little-endian endpoint type, then node index.
 		/// </summary>
-		public MEndPoint(byte [] date)
+		public MEndPoint(byte [] data)
 		{
-			TypeEP=(ushort)(date[0]+256*date[1]);
-			NodeIdx=date[2];
+			TypeEP=(ushort)(data[0]+256*data[1]);
+			NodeIdx=data[2];
 		}
 		public bool Compare(MEndPoint ep)
 		{

@@ -43,13 +43,13 @@ namespace SSDUUtil
 		/// </summary>
 		public byte[] ToByteArray()
 		{
-			byte [] date=new byte[5];
-			date[0]=(byte)(ModID&0xff);
-			date[1]=(byte)((ModID>>8)&0xff);
-			date[2]=(byte)((ModID>>16)&0xff);
-			date[3]=NetAdr;
-			date[4] = NetNum;
-			return date;
+			byte [] data=new byte[5];
+			data[0]=(byte)(ModID&0xff);
+			data[1]=(byte)((ModID>>8)&0xff);
+			data[2]=(byte)((ModID>>16)&0xff);
+			data[3]=NetAdr;
+			data[4] = NetNum;
+			return data;
 		}
 	}
 }

@@ -25,16 +25,16 @@ namespace SSDUUtil
 		/// Takes 10 or more bytes; the group mask is read only from a 14-byte record, any other
 		/// length keeps 0xFFFF.
 		/// </summary>
-		public MNode(byte [] date)
+		public MNode(byte [] data)
 		{
-			NetAdr=date[0];
-			ID=date[1]+256*date[2]+65536*date[3];
-			SoftVer=date[4];
-			idxEP=date[5];
-			MainRef=(short)(date[6]+256*date[7]);
-			AdditRef=(short)(date[8]+256*date[9]);
-			if(date.Length==14)
-				GroupMask=(ushort)(date[10]+256*date[11]);
+			NetAdr=data[0];
+			ID=data[1]+256*data[2]+65536*data[3];
+			SoftVer=data[4];
+			idxEP=data[5];
+			MainRef=(short)(data[6]+256*data[7]);
+			AdditRef=(short)(data[8]+256*data[9]);
+			if(data.Length==14)
+				GroupMask=(ushort)(data[10]+256*data[11]);
 			else
 				GroupMask=0xFFFF;
 		}
@@ -96,23 +96,23 @@ namespace SSDUUtil
 		{
 			// Versions 1.03 and later append the group mask, making 12 bytes; the reader here only
 			// takes it from 14 bytes.
-			byte[] date=new byte[10+((ver>=1.03f)?2:0)];
-			date[0]=NetAdr;
-			date[1]=(byte)(ID&0xff);
-			date[2]=(byte)((ID>>8)&0xff);
-			date[3]=(byte)((ID>>16)&0xff);
-			date[4]=SoftVer;
-			date[5]=idxEP;
-			date[6]=(byte)(MainRef&0xff);
-			date[7]=(byte)((MainRef>>8)&0xff);
-			date[8]=(byte)(AdditRef&0xff);
-			date[9]=(byte)((AdditRef>>8)&0xff);
+			byte[] data=new byte[10+((ver>=1.03f)?2:0)];
+			data[0]=NetAdr;
+			data[1]=(byte)(ID&0xff);
+			data[2]=(byte)((ID>>8)&0xff);
+			data[3]=(byte)((ID>>16)&0xff);
+			data[4]=SoftVer;
+			data[5]=idxEP;
+			data[6]=(byte)(MainRef&0xff);
+			data[7]=(byte)((MainRef>>8)&0xff);
+			data[8]=(byte)(AdditRef&0xff);
+			data[9]=(byte)((AdditRef>>8)&0xff);
 			if(ver>=1.03f)
 			{
-				date[10]=(byte)(GroupMask&0xff);
-				date[11]=(byte)((GroupMask>>8)&0xff);
+				data[10]=(byte)(GroupMask&0xff);
+				data[11]=(byte)((GroupMask>>8)&0xff);
 			}
-			return date;
+			return data;
 		}
 		public void SaveToINI(string INIFile,string sect)
 		{

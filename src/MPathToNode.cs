@@ -18,12 +18,12 @@ namespace SSDUUtil
 		/// <summary>
 		/// Reads a length byte, then that many hops; a length above 17 overruns Path.
 		/// </summary>
-		public MPathToNode(byte [] date,int offset)
+		public MPathToNode(byte [] data,int offset)
 		{
-			len=date[offset++];
+			len=data[offset++];
 			Path=new byte[17];
 			for(int i=0;i<len;i++)
-				Path[i]=date[offset++];
+				Path[i]=data[offset++];
 		}
 		/// <summary>
 		/// Resets the path; the result is true only for index 0.
@@ -43,10 +43,10 @@ namespace SSDUUtil
 		}
 		public byte[] ToByteArray()
 		{
-			byte[] date=new byte[len];
+			byte[] data=new byte[len];
 			for(int i=0;i<len;i++)
-				date[i]=Path[i];
-			return date;
+				data[i]=Path[i];
+			return data;
 		}
 		public override string ToString()
 		{
@@ -72,11 +72,11 @@ namespace SSDUUtil
 		/// Always writes 18 bytes, the length plus all 17 slots, unlike the parameterless overload
 		/// which writes only len bytes.
 		/// </summary>
-		public void ToByteArray(byte [] date,int offset)
+		public void ToByteArray(byte [] data,int offset)
 		{
-			date[offset++]=(byte)len;
+			data[offset++]=(byte)len;
 			for(int i=0;i<17;i++)
-				date[offset++]=Path[i];
+				data[offset++]=Path[i];
 		}
 	}
 }

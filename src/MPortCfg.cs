@@ -54,14 +54,14 @@ namespace SSDUUtil
 		public byte[] ToByteArray()
 		{
 			int counter=0;
-			byte[] date=new byte[6];
-			date[counter++]=(byte)(baudrate&0xff);
-			date[counter++]=(byte)((baudrate>>8)&0xff);
-			date[counter++]=type;
-			date[counter++]=char_len;
-			date[counter++]=parity;
-			date[counter++]=num_stop;
-			return date;
+			byte[] data=new byte[6];
+			data[counter++]=(byte)(baudrate&0xff);
+			data[counter++]=(byte)((baudrate>>8)&0xff);
+			data[counter++]=type;
+			data[counter++]=char_len;
+			data[counter++]=parity;
+			data[counter++]=num_stop;
+			return data;
 		}
 	}
 }
